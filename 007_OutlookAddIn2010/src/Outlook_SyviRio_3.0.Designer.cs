@@ -1,0 +1,107 @@
+#pragma warning disable 1591
+using System;
+using OPI;
+namespace OutlookAddIn2010
+{
+  [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.VisualStudio.Tools.Office.ProgrammingModel.dll", "14.0.0.0")]
+  [System.Diagnostics.DebuggerNonUserCode()]
+  internal sealed partial class Globals
+  {
+    private Globals()
+    {
+    }
+    // Accès aux propriétés statiques des classes
+    // ThisAddIn
+    internal static ThisAddIn ThisAddIn
+    {
+      get
+      {
+        return Globals._ThisAddIn;
+      }
+      set
+      {
+        if ((Globals._ThisAddIn == null))
+        {
+          Globals._ThisAddIn = value;
+        }
+        else
+        {
+          throw new System.NotSupportedException();
+        }
+      }
+    }
+    internal static Microsoft.Office.Tools.Outlook.Factory Factory
+    {
+      get
+      {
+        return Globals._factory;
+      }
+      set
+      {
+        if ((Globals._factory == null))
+        {
+          Globals._factory = value;
+        }
+        else
+        {
+          throw new System.NotSupportedException();
+        }
+      }
+    }
+    internal static ThisRibbonCollection Ribbons
+    {
+      get
+      {
+        if ((Globals._ThisRibbonCollection == null))
+        {
+          Globals._ThisRibbonCollection = new ThisRibbonCollection(Globals._factory.GetRibbonFactory());
+        }
+        return Globals._ThisRibbonCollection;
+      }
+    }
+    internal static ThisFormRegionCollection FormRegions
+    {
+      get
+      {
+        if ((Globals._ThisFormRegionCollection == null))
+        {
+          Globals._ThisFormRegionCollection = new ThisFormRegionCollection(ThisAddIn.GetFormRegions());
+        }
+        return Globals._ThisFormRegionCollection;
+      }
+    }
+    private static Microsoft.Office.Tools.Outlook.Factory _factory;
+    private static ThisFormRegionCollection _ThisFormRegionCollection;
+  }
+  [System.Diagnostics.DebuggerNonUserCode()]
+  internal sealed class ThisFormRegionCollection : Microsoft.Office.Tools.Outlook.FormRegionCollectionBase
+  {
+    public ThisFormRegionCollection(System.Collections.Generic.IList<Microsoft.Office.Tools.Outlook.IFormRegion> list) : 
+            base(list)
+    {
+    }
+    internal WindowFormRegionCollection this[Microsoft.Office.Interop.Outlook.Explorer explorer]
+    {
+      get
+      {
+        return ((WindowFormRegionCollection)(Globals.ThisAddIn.GetFormRegions(explorer, typeof(WindowFormRegionCollection))));
+      }
+    }
+    internal WindowFormRegionCollection this[Microsoft.Office.Interop.Outlook.Inspector inspector]
+    {
+      get
+      {
+        return ((WindowFormRegionCollection)(Globals.ThisAddIn.GetFormRegions(inspector, typeof(WindowFormRegionCollection))));
+      }
+    }
+  }
+  [System.Diagnostics.DebuggerNonUserCode()]
+  internal sealed class WindowFormRegionCollection : Microsoft.Office.Tools.Outlook.FormRegionCollectionBase
+  {
+    public WindowFormRegionCollection(System.Collections.Generic.IList<Microsoft.Office.Tools.Outlook.IFormRegion> list) : 
+            base(list)
+    {
+    }
+  }
+}
+#pragma warning restore 1591
