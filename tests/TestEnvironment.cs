@@ -1,3 +1,5 @@
+using OfficeAPI;
+using OPI;
 using System;
 using System.IO;
 using Xunit;
@@ -15,6 +17,7 @@ namespace Tests
     {
         private static readonly object _lock = new object();
         public static string Root { get; private set; }
+        public static string TestData { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData"); } }
 
         public static void Init()
         {
@@ -27,7 +30,22 @@ namespace Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
                 Directory.CreateDirectory(Root);
+                Utilities.InitEnvironment();
             }
+        }
+
+        public static string SettingsFile
+        {
+            get { return OfficeConst.CONFIG_USER_FOLDER + OPISettings.get("DMSV4_SETTING_FILE"); }
+        }
+
+        /// <summary>
+        /// Saves a settings file where the programs read it.
+        /// </summary>
+        public static void WriteSettings(SyviRioPortalSetting saved)
+        {
+            Directory.CreateDirectory(OfficeConst.CONFIG_USER_FOLDER);
+            ObjectXMLSerializer<SyviRioPortalSetting>.Save(saved, SettingsFile);
         }
     }
 }

@@ -137,7 +137,7 @@ namespace ExplorerAddIn
                 cmdAnnuler.BackgroundImage = Image.FromFile(OfficeConst.BtnCancelNormal);
                 cmdAnnuler.ForeColor = Color.FromName(OfficeConst.ForeColor);
                 // The refresh button is shown only when the DMS data cache is in use.
-                if (SyviRioApi.ObSetting.UseDMSDataCache)
+                if (OfficeAPI.SyviRioApi.ObSetting.UseDMSDataCache)
                 {
                     btnRefreshTypeDoc.Visible = true;
                     btnRefreshTypeDoc.BackgroundImage = Image.FromFile(OfficeConst.BtnRefreshList);
@@ -441,12 +441,12 @@ namespace ExplorerAddIn
                 {
                     // With several files only manual rules apply. They are derived once from
                     // _workflows and cached.
-                    return _wfManual ?? (_wfManual = SyviRioApi.GetManualWorklows(_workflows));
+                    return _wfManual ?? (_wfManual = OfficeAPI.SyviRioApi.GetManualWorklows(_workflows));
                 }
 
                 // With one file all rules apply. They are fetched only when none were passed to
                 // the constructor.
-                return _workflows ?? (_workflows = SyviRioApi.GetWorflows(SyviRioApi.ObSetting, false, false));
+                return _workflows ?? (_workflows = OfficeAPI.SyviRioApi.GetWorflows(OfficeAPI.SyviRioApi.ObSetting, false, false));
             }
             catch (Exception ex)
             {
@@ -616,7 +616,7 @@ namespace ExplorerAddIn
                     // Under an automatic rule only the first checked file is uploaded, named from
                     // labelDocNamingValue.
                     var myFile = files[0];
-                    _archived = SyviRioApi.UploadDocumentRest(myFile, _currentWf, indexes, labelDocNamingValue.Text, "",
+                    _archived = OfficeAPI.SyviRioApi.UploadDocumentRest(myFile, _currentWf, indexes, labelDocNamingValue.Text, "",
                         string.Empty);
                     if (_archived)
                     {
@@ -625,7 +625,7 @@ namespace ExplorerAddIn
                 }
                 else
                 {
-                    var frmWait2 = new frmWait(SyviRioApi.ObSetting, OfficeConst.LoadAction.Folders, false, true);
+                    var frmWait2 = new frmWait(OfficeAPI.SyviRioApi.ObSetting, OfficeConst.LoadAction.Folders, false, true);
                     frmWait2.ShowDialog();
                     // Without a folder load nothing is filed, but the list and controls are still
                     // refreshed below.
@@ -1002,7 +1002,7 @@ namespace ExplorerAddIn
                 if (cmbWorkFlow.SelectedIndex != -1)
                 {
                     var idWorkflow = ((Workflow)cmbWorkFlow.SelectedItem).Id;
-                    var frmWait2 = new frmWait(SyviRioApi.ObSetting, OfficeConst.LoadAction.WorkFlow, true, false,
+                    var frmWait2 = new frmWait(OfficeAPI.SyviRioApi.ObSetting, OfficeConst.LoadAction.WorkFlow, true, false,
                         idWorkflow)
                     { StartPosition = FormStartPosition.CenterParent };
                     frmWait2.ShowDialog();

@@ -480,7 +480,7 @@ namespace OfficeAPI
 
                 I18n.Init(GetCultureFromRegkey("OfficeManager"),
                                   OPISettings.get("OFFICE_DEFAULT_LANG"),
-                                  OfficeConst.RootFolder + "\\" + OPISettings.get("I18N_FILE"), OfficeConst.LogFileName);
+                                  OfficeConst.RootFolder + OPISettings.get("CONFIGURATION_FOLDER") + "\\" + OPISettings.get("I18N_FILE"), OfficeConst.LogFileName);
 
             }
             catch (Exception ex)
@@ -856,8 +856,8 @@ namespace OfficeAPI
                 List<Index> listIndex = new List<Index>();
                 FillCurrentWorkFlowIndex(ref listIndex, pnlIndexes, currWf);
 
-                List<SyviRioApi.Common.GrammarInterpreter.Index> aIndexes = (from index in listIndex
-                                                                             select new SyviRioApi.Common.GrammarInterpreter.Index()
+                List<global::SyviRioApi.Common.GrammarInterpreter.Index> aIndexes = (from index in listIndex
+                                                                             select new global::SyviRioApi.Common.GrammarInterpreter.Index()
                                                                              {
                                                                                  Name = index.Name,
                                                                                  Type = index.Type,
@@ -865,7 +865,7 @@ namespace OfficeAPI
                                                                              }).ToList();
 
 
-                SyviRioApi.WSRestV2Response.DocumentTypes.Grammar G = new SyviRioApi.WSRestV2Response.DocumentTypes.Grammar();
+                global::SyviRioApi.WSRestV2Response.DocumentTypes.Grammar G = new global::SyviRioApi.WSRestV2Response.DocumentTypes.Grammar();
 
                 // The replacement is written back into currWf.DocNaming, so the placeholder is
                 // gone for every later call on the same object, whatever fileName those calls
@@ -1136,7 +1136,7 @@ namespace OfficeAPI
                                     cmbList.AutoCompleteSource = AutoCompleteSource.ListItems;
                                     pnlIndexes.Controls.Add(cmbList);
 
-                                    if (ObSetting.UseDMSDataCache)
+                                    if (SyviRioApi.ObSetting.UseDMSDataCache)
                                     {
                                         btnRefreshCmb = new Button();
                                         btnRefreshCmb.Size = imageSize;
@@ -1213,7 +1213,7 @@ namespace OfficeAPI
                                     cmbList.AutoCompleteSource = AutoCompleteSource.ListItems;
                                     pnlIndexes.Controls.Add(cmbList);
 
-                                    if (ObSetting.UseDMSDataCache)
+                                    if (SyviRioApi.ObSetting.UseDMSDataCache)
                                     {
                                         btnRefreshCmb = new Button();
                                         btnRefreshCmb.Size = imageSize;
@@ -1308,7 +1308,7 @@ namespace OfficeAPI
 
                                 pnlIndexes.Controls.Add(cmbList);
 
-                                if (ObSetting.UseDMSDataCache)
+                                if (SyviRioApi.ObSetting.UseDMSDataCache)
                                 {
                                     btnRefreshCmb = new Button();
                                     btnRefreshCmb.Size = imageSize;
@@ -1410,7 +1410,7 @@ namespace OfficeAPI
 
                                 pnlIndexes.Controls.Add(cmbList);
 
-                                if (ObSetting.UseDMSDataCache)
+                                if (SyviRioApi.ObSetting.UseDMSDataCache)
                                 {
                                     btnRefreshCmb = new Button();
                                     btnRefreshCmb.Size = imageSize;
@@ -1449,7 +1449,7 @@ namespace OfficeAPI
 
         public static void quitInprogress()
         {
-            SyviRioApi.SyviRioApi.quitInprogress();
+            SyviRioApi.quitInprogress();
         }
 
         static void cmbList_Validating(object sender, CancelEventArgs e)
@@ -1600,7 +1600,7 @@ namespace OfficeAPI
                 }
                 else if (btn.Name == "btnRefreshUserGroup")
                 {
-                    lstIndex = SyviRioApi.SyviRioApi.GetUsersGroups();
+                    lstIndex = SyviRioApi.GetUsersGroups(false);
                 }
 
                 // Only sublist combos are rebound here. A list combo picks up the new values on
@@ -1644,7 +1644,7 @@ namespace OfficeAPI
                 Utilities.DeleteFile(OfficeConst.ListPortalFolder + idList + ".json");
             }
 
-            return SyviRioApi.SyviRioApi.GetListItems(idList, out lastError);
+            return SyviRioApi.GetListItems(idList, out lastError);
         }
 
         private static void GetListValuesFromPortalOnBackground(ComboBox cmbList)
@@ -1670,23 +1670,23 @@ namespace OfficeAPI
                 Cursor.Current = Cursors.WaitCursor;
 
                 ComboBox cmbList = (ComboBox)sender;
-                SyviRioApi.Common.Serialisation.ListObjectGet tmpList;
+                global::SyviRioApi.Common.Serialisation.ListObjectGet tmpList;
 
                 List<IndexListItem> lstIndex = new List<IndexListItem>();
-                if (ObSetting.UseDMSDataCache)
+                if (SyviRioApi.ObSetting.UseDMSDataCache)
                 {
 
                     if (cmbList.Name.StartsWith("USER_GROUP"))
                     {
                         Index_Dom iDom = _curentWorkflow.Indexs.Find(i => i.Name == cmbList.Tag.ToString());
                         if (iDom != null)
-                            lstIndex = SyviRioApi.SyviRioApi.GetUsersGroups(true, iDom);
+                            lstIndex = SyviRioApi.GetUsersGroups(true, iDom);
                     }
                     else
                     {
                         // In cache mode the values come only from "{ListPortalFolder}{Tag}.json".
                         // When that file is missing, the combo is bound with just the blank entry.
-                        tmpList = GetValuesFromCacheFile(OfficeConst.ListPortalFolder + cmbList.Tag + ".json", typeof(SyviRioApi.Common.Serialisation.ListObjectGet)) as SyviRioApi.Common.Serialisation.ListObjectGet;
+                        tmpList = GetValuesFromCacheFile(OfficeConst.ListPortalFolder + cmbList.Tag + ".json", typeof(global::SyviRioApi.Common.Serialisation.ListObjectGet)) as global::SyviRioApi.Common.Serialisation.ListObjectGet;
                         if (tmpList != null)
                         {
                             lstIndex.AddRange((from listValue in tmpList.values
@@ -1703,11 +1703,11 @@ namespace OfficeAPI
                     {
                         Index_Dom iDom = _curentWorkflow.Indexs.Find(i => i.Name == cmbList.Tag.ToString());
                         if (iDom != null)
-                            lstIndex = SyviRioApi.SyviRioApi.GetUsersGroups(false, iDom);
+                            lstIndex = SyviRioApi.GetUsersGroups(false, iDom);
                     }
                     else
                     {
-                        lstIndex = SyviRioApi.SyviRioApi.GetListItems(cmbList.Tag.ToString(), out lastError);
+                        lstIndex = SyviRioApi.GetListItems(cmbList.Tag.ToString(), out lastError);
                     }
 
                     if (!String.IsNullOrEmpty(lastError))
@@ -1826,7 +1826,7 @@ namespace OfficeAPI
                 ComboBox cmbList = e.Argument as ComboBox;
                 // The returned items are discarded. Only the side effects of GetListItems matter
                 // here.
-                SyviRioApi.SyviRioApi.GetListItems(cmbList.Tag.ToString(), out lastError);
+                SyviRioApi.GetListItems(cmbList.Tag.ToString(), out lastError);
                 cmbList.DropDownStyle = ComboBoxStyle.DropDown;
             }
             catch (Exception ex)
@@ -1874,7 +1874,7 @@ namespace OfficeAPI
                                  && (!String.IsNullOrEmpty(((ComboBox)ctrl).Tag.ToString())) && ((ComboBox)ctrl).Tag.ToString().Split('_')[0].Equals(parentCodion))
                                 {
 
-                                    if (ObSetting.UseDMSDataCache)
+                                    if (SyviRioApi.ObSetting.UseDMSDataCache)
                                     {
                                         // The child's refresh button takes the selected item's
                                         // sublist id as its Tag, so a later refresh fetches the
@@ -1910,10 +1910,10 @@ namespace OfficeAPI
             {
                 // The cache file is read only when caching is on and the file exists. Otherwise
                 // the sublist is fetched from the portal.
-                if (ObSetting.UseDMSDataCache && File.Exists(OfficeConst.ListPortalFolder + subListId + ".json"))
+                if (SyviRioApi.ObSetting.UseDMSDataCache && File.Exists(OfficeConst.ListPortalFolder + subListId + ".json"))
                 {
                     List<IndexListItem> lstIndex = new List<IndexListItem>();
-                    SyviRioApi.Common.Serialisation.ListObjectGet tmpList = GetValuesFromCacheFile(OfficeConst.ListPortalFolder + subListId + ".json", typeof(SyviRioApi.Common.Serialisation.ListObjectGet)) as SyviRioApi.Common.Serialisation.ListObjectGet;
+                    global::SyviRioApi.Common.Serialisation.ListObjectGet tmpList = GetValuesFromCacheFile(OfficeConst.ListPortalFolder + subListId + ".json", typeof(global::SyviRioApi.Common.Serialisation.ListObjectGet)) as global::SyviRioApi.Common.Serialisation.ListObjectGet;
                     if (tmpList != null)
                     {
                         lstIndex.AddRange((from listValue in tmpList.values
@@ -1928,7 +1928,7 @@ namespace OfficeAPI
                 {
                     string lastError = string.Empty;
 
-                    List<IndexListItem> lstIndex = SyviRioApi.SyviRioApi.GetListItems(subListId, out lastError);
+                    List<IndexListItem> lstIndex = SyviRioApi.GetListItems(subListId, out lastError);
                     ComboBox foundCombobox = (ComboBox)control;
                     InitComboBoxData(lstIndex, foundCombobox);
                 }
@@ -2222,7 +2222,7 @@ namespace OfficeAPI
         {
             var uploadMail = uploadMailData as UploadMailData;
 
-            SyviRioApi.SyviRioApi.UpLoadDocumentREST(uploadMail.Mymail, uploadMail.Workflow, uploadMail.Indexes, uploadMail.DocName, uploadMail.IdPortalDestFolder, out nbrArchivedDocs, out nbrErronedDocs);
+            SyviRioApi.UpLoadDocumentREST(uploadMail.Mymail, uploadMail.Workflow, uploadMail.Indexes, uploadMail.DocName, uploadMail.IdPortalDestFolder, out nbrArchivedDocs, out nbrErronedDocs);
         }
 
         public static void CreateCacheFolders()
@@ -2273,7 +2273,7 @@ namespace OfficeAPI
                 historicItem.Rule = workflowName;
                 // The id joins the in-progress list before the database insert. If the insert
                 // fails, it stays listed while -1 is returned.
-                SyviRioApi.SyviRioApi.InprogressList.Add(historicItem.FileId);
+                SyviRioApi.InprogressList.Add(historicItem.FileId);
                 return DBHelperHistory.AddHistoryItem(historicItem);
             }
             catch (Exception ex)
@@ -2295,7 +2295,7 @@ namespace OfficeAPI
                 hi.Title = title;
                 hi.Status = DOMEnum.StatusDocument.InProgress.ToString();
                 hi.Rule = workflowName;
-                SyviRioApi.SyviRioApi.InprogressList.Add(hi.FileId);
+                SyviRioApi.InprogressList.Add(hi.FileId);
                 int idHistoryParent = DBHelperHistory.AddHistoryItem(hi);
                 LogFileManager.Info("IdHistoryItem :" + idHistoryParent, typeof(Utilities));
 
