@@ -4,8 +4,8 @@ using System.Xml.Serialization;
 namespace OfficeAPI
 {
     /// <summary>
-    /// Loads and saves an object as XML. Errors reach the caller, which logs them. Save does not
-    /// create the folder.
+    /// Loads and saves an object as XML. Errors reach the caller, which logs them. Save creates
+    /// the file's folder when it is missing, as for a user's first settings.
     /// </summary>
     public class ObjectXMLSerializer<T> where T : class
     {
@@ -19,6 +19,7 @@ namespace OfficeAPI
 
         public static void Save(T obj, string path)
         {
+            Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(path)));
             using (var stream = new FileStream(path, FileMode.Create, FileAccess.Write))
             {
                 new XmlSerializer(typeof(T)).Serialize(stream, obj);
