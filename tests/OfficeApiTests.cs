@@ -213,6 +213,8 @@ namespace Tests
             Assert.True(System.IO.File.Exists(OfficeConst.ListPortalFolder + "7.json"));
             Api.GetListItems("99", out error);
             Assert.Equal("LIST_NOT_FOUND", error);
+            var owner = Rule(Api.GetWorflows(settings, false, true), "Contract").Indexs.Single(i => i.Name == "Owner");
+            Assert.Equal(new[] { "user:2=John Doe", "group:1=Accounting" }, Api.GetUsersGroups(false, owner).Select(u => u.ID + "=" + u.Name));
 
             Func<List<string>> pickAcme = () =>
             {

@@ -50,7 +50,7 @@ namespace ExplorerAddIn
                         if (!frmWait.PortalSynchro)
                             return;
                         Cursor.Current = Cursors.WaitCursor;
-                        Application.Run(new frmExplorerAddInWorkFlow(lstFileInfo, frmWait.Workflows));
+                        new frmExplorerAddInWorkFlow(lstFileInfo, frmWait.Workflows).ShowDialog();
                     }
                     else
                         Utilities.ShowInfoBull(string.Format(I18n._("ExplorerAddin.msg.typeDoc"), OPISettings.get("PREF_EXTENSIONS")), true);

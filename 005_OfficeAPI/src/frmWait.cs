@@ -14,26 +14,31 @@ namespace OfficeAPI
     /// </summary>
     public partial class frmWait : Form
     {
+        /// <summary>
+        /// The Outlook add-in's loads: only they keep the mail rule among the rules.
+        /// </summary>
+        private static readonly OfficeConst.LoadAction[] OutlookActions = { OfficeConst.LoadAction.WFPropToClassIt, OfficeConst.LoadAction.LdAp_Wf, OfficeConst.LoadAction.Workflows };
+
         private readonly SyviRioPortalSetting _setting;
         private readonly OfficeConst.LoadAction _action;
-        private readonly bool _fromOutlook;
         private readonly bool _fromCache;
         private readonly string _idWorkflow;
 
         /// <summary>
-        /// fromOutlook keeps the mail rule in the rules loaded; fromCache lets the load use the
-        /// local cache. idWorkflow is the rule selected by the caller when it reloads the rules.
+        /// topMost keeps the window above the caller's own (Outlook, or the filing form being
+        /// refreshed); fromCache lets the load use the local cache. idWorkflow is the rule the
+        /// caller has selected when it reloads the rules.
         /// </summary>
-        public frmWait(SyviRioPortalSetting setting, OfficeConst.LoadAction action, bool fromOutlook, bool fromCache, string idWorkflow = null, object parent = null)
+        public frmWait(SyviRioPortalSetting setting, OfficeConst.LoadAction action, bool topMost, bool fromCache, string idWorkflow = null, object parent = null)
         {
             try
             {
                 InitializeComponent();
                 _setting = setting;
                 _action = action;
-                _fromOutlook = fromOutlook;
                 _fromCache = fromCache;
                 _idWorkflow = idWorkflow;
+                TopMost = topMost;
                 Traduction();
                 InitResources();
             }
@@ -91,7 +96,7 @@ namespace OfficeAPI
                         PortalSynchro = RootFolderWithSubfolders != null;
                         break;
                     default:
-                        Workflows = SyviRioApi.GetWorflows(_setting, _fromOutlook, _fromCache);
+                        Workflows = SyviRioApi.GetWorflows(_setting, Array.IndexOf(OutlookActions, _action) >= 0, _fromCache);
                         PortalSynchro = Workflows != null;
                         if (PortalSynchro && !string.IsNullOrEmpty(_idWorkflow))
                             LogFileManager.Info("Rules reloaded, selected rule " + _idWorkflow + (Workflows.workflows.Exists(w => w.Id == _idWorkflow) ? " kept" : " gone"), GetType());

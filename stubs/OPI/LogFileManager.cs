@@ -33,7 +33,7 @@ namespace OPI
         /// <summary>
         /// The programs set the LogName property and never call a configurator; the add-ins call
         /// ConfigureAndWatch themselves. An unconfigured repository is therefore configured here,
-        /// once, from Configuration\log4net.config beside the programs.
+        /// once, from Configuration\log4net.config beside the programs and this library.
         /// </summary>
         private static ILog GetLogger(Type t)
         {
@@ -42,7 +42,7 @@ namespace OPI
             {
                 lock (_lock)
                 {
-                    var file = new FileInfo(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Configuration", "log4net.config"));
+                    var file = new FileInfo(Path.Combine(Path.GetDirectoryName(typeof(LogFileManager).Assembly.Location), "Configuration", "log4net.config"));
                     if (!repository.Configured && file.Exists)
                         log4net.Config.XmlConfigurator.Configure(repository, file);
                 }

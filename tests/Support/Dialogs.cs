@@ -9,7 +9,8 @@ namespace Tests
 {
     /// <summary>
     /// Message boxes are modal: while an action runs, each one it shows is read and answered,
-    /// and windows the action leaves open may be driven the same way.
+    /// and windows the action leaves open may be driven the same way. A timer does it; the
+    /// driving runs as a posted message, since a timer does not tick again inside its own tick.
     /// </summary>
     public static class Dialogs
     {
@@ -37,7 +38,7 @@ namespace Tests
                     }
                     else if (onForm != null && form.Visible && seen.Add(form))
                     {
-                        onForm(form);
+                        form.BeginInvoke(onForm, form);
                     }
                 }
             };

@@ -1,0 +1,150 @@
+using OfficeAPI;
+using OfficeAPI.Models;
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// ExplorerAddIn run as the right-click entry starts it, with a settings file in place; the
+    /// filing form is driven as a user would.
+    /// </summary>
+    public class ExplorerAddInTests : IDisposable
+    {
+        private readonly Portal _portal = new Portal();
+        private readonly string _folder = Path.Combine(TestEnvironment.Root, "docs-" + Guid.NewGuid().ToString("N"));
+
+        public ExplorerAddInTests()
+        {
+            typeof(OfficeAPI.SyviRioApi).GetField("wfs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            _portal.Configure();
+            Directory.CreateDirectory(_folder);
+        }
+
+        public void Dispose()
+        {
+            Dialogs.CloseAll();
+            _portal.Dispose();
+        }
+
+        private string Document(string name, string content = "content")
+        {
+            string path = Path.Combine(_folder, name);
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, content);
+            return path;
+        }
+
+        /// <summary>
+        /// Runs the program on a path; <paramref name="drive"/> gets each window it opens.
+        /// </summary>
+        private static List<string> Run(string path, Action<Form> drive)
+        {
+            var main = typeof(ExplorerAddIn.Program).GetMethod("Main", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static);
+            return Dialogs.Answer(DialogResult.Yes, () => main.Invoke(null, new object[] { new[] { path } }), drive);
+        }
+
+        private static void Choose(Form form, string rule)
+        {
+            var rules = Dialogs.Find<ComboBox>(form, "cmbWorkFlow");
+            rules.SelectedItem = rules.Items.Cast<Workflow>().Single(w => w.Name == rule);
+        }
+
+        private static Control Index(Form form, string name)
+        {
+            return Dialogs.Find<Panel>(form, "pnlIndexes").Controls.Cast<Control>().Single(c => Equals(c.Tag, name) || c.Name.Contains("_" + name + "_"));
+        }
+
+        [Fact]
+        public void AutomaticRule_FilesTheFileWhereTheRulePlacesIt_WithItsMetadata()
+        {
+            string naming = null;
+            Run(Document("scan.pdf", "invoice 42"), form =>
+            {
+                if (!(form is ExplorerAddIn.frmExplorerAddInWorkFlow))
+                    return;
+                Choose(form, "Invoice");
+                Index(form, "Number").Text = "42";
+                var client = (ComboBox)Index(form, "Client");
+                Dialogs.Raise(client, "OnDropDown", EventArgs.Empty);
+                client.SelectedItem = client.Items.Cast<IndexListItem>().Single(i => i.Name == "ACME");
+                naming = Dialogs.Find<Label>(form, "labelFolderNamingValue").Text + "|" + Dialogs.Find<Label>(form, "labelDocNamingValue").Text;
+                Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
+            });
+
+            Assert.Equal("/Accounting/Invoices/ACME|Invoice_ACME_42", naming);
+            var document = _portal.Document("Invoice_ACME_42");
+            Assert.Equal("ACME", _portal.Server.State.folders.Single(f => f.idFolder == document.idParentFolder).name);
+            Assert.Equal("42", document.metadatas["11"]);
+            Assert.Equal("ACME", document.metadatas["12"]);
+            Assert.Equal("1", document.metadatas["16"]);
+            Assert.Equal("invoice 42", File.ReadAllText(document.storedFile));
+        }
+
+        [Fact]
+        public void ManualRule_FilesTheTickedFilesIntoTheFolderChosen()
+        {
+            Document("a.pdf");
+            Document("b.docx");
+            Run(_folder, form =>
+            {
+                if (form is ExplorerAddIn.frmExplorerAddInWorkFlow)
+                {
+                    Dialogs.Find<CheckBox>(form, "ckCheckAll").Checked = true;
+                    Choose(form, "Letter");
+                    Index(form, "Subject").Text = "Mail of the day";
+                    Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
+                }
+                else if (form is OfficeAPI.Forms.frmPortalFolders)
+                {
+                    var tree = Dialogs.Find<TreeView>(form, "tvwFolders");
+                    tree.SelectedNode = tree.Nodes[0].Nodes.Cast<TreeNode>().Single(n => n.Text == "Contracts");
+                    Dialogs.Find<Button>(form, "btnClass").PerformClick();
+                }
+            });
+
+            var filed = _portal.Server.State.documents.Where(d => d.idParentFolder == "4").ToList();
+            Assert.Equal(new[] { "a", "b" }, filed.Select(d => d.name).OrderBy(n => n));
+            Assert.All(filed, d => Assert.Equal("Mail of the day", d.metadatas["31"]));
+        }
+
+        [Fact]
+        public void MandatoryIndexLeftEmpty_FilesNothing()
+        {
+            var messages = Run(Document("lease.pdf"), form =>
+            {
+                if (!(form is ExplorerAddIn.frmExplorerAddInWorkFlow))
+                    return;
+                Choose(form, "Contract");
+                Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
+                Dialogs.Find<Button>(form, "cmdAnnuler").PerformClick();
+            });
+
+            Assert.Equal(new[] { "Please fill every mandatory index (*).", "Cancel the filing?" }, messages);
+            Assert.Empty(_portal.Server.State.documents);
+        }
+
+        [Fact]
+        public void FolderArgument_KeepsOnlyTheAllowedExtensions()
+        {
+            Document("a.pdf");
+            Document("b.docx");
+            Document("c.exe");
+            Document("sub/d.PDF");
+            List<string> listed = null;
+            Run(_folder, form =>
+            {
+                if (!(form is ExplorerAddIn.frmExplorerAddInWorkFlow))
+                    return;
+                listed = Dialogs.Find<ListView>(form, "lvwDocuments").Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(n => n).ToList();
+                Dialogs.Find<Button>(form, "cmdAnnuler").PerformClick();
+            });
+
+            Assert.Equal(new[] { "a.pdf", "b.docx", "d.PDF" }, listed);
+        }
+    }
+}
