@@ -76,8 +76,8 @@ namespace Tests
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
             });
 
-            Assert.Equal("/Accounting/Invoices/ACME|Invoice_ACME_42", naming);
-            var document = _portal.Document("Invoice_ACME_42");
+            Assert.Equal("/Accounting/Invoices/ACME|Invoice_ACME_42_1", naming);
+            var document = _portal.Document("Invoice_ACME_42_1");
             Assert.Equal("ACME", _portal.Server.State.folders.Single(f => f.idFolder == document.idParentFolder).name);
             Assert.Equal("42", document.metadatas["11"]);
             Assert.Equal("ACME", document.metadatas["12"]);

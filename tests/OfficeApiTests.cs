@@ -188,7 +188,7 @@ namespace Tests
 
                 Utilities.SetFolderAndDocNaming(ref folderNaming, ref docNaming);
                 Assert.Equal("/Accounting/Invoices/ACME", folderNaming.Text);
-                Assert.Equal("Invoice_ACME_42", docNaming.Text);
+                Assert.Equal("Invoice_ACME_42_1", docNaming.Text);
             });
 
             var messages = Dialogs.Answer(DialogResult.OK, () =>

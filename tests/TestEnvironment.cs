@@ -30,6 +30,7 @@ namespace Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Root, "config"));
                 Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(Root, "data"));
                 Directory.CreateDirectory(Root);
+                Utilities.InitLog();
                 Utilities.InitEnvironment();
             }
         }

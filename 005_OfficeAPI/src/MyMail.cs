@@ -67,12 +67,21 @@ namespace OfficeAPI
         public string MessageID { get; set; }
 
         /// <summary>
-        /// A shallow copy: the copy shares the attachment objects, so history ids set on them
-        /// reach every copy queued for filing.
+        /// A copy with its own attachments: ticking in the filing form, which goes on while a
+        /// copy is being filed, does not change what the copy files.
         /// </summary>
         public object Clone()
         {
-            return MemberwiseClone();
+            var copy = (MyMail)MemberwiseClone();
+            copy.PieceJointe = PieceJointe.Select(pj => new PJ
+            {
+                pjChecked = pj.pjChecked,
+                filePj = pj.filePj,
+                NamePJ = pj.NamePJ,
+                PJid = pj.PJid,
+                IdHistoryItem = pj.IdHistoryItem
+            }).ToList();
+            return copy;
         }
 
         public bool MailHaveCheckedPJ()

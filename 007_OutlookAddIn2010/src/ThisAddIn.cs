@@ -52,7 +52,7 @@ namespace OutlookAddIn2010
 		{
 			try
 			{
-				String localDmsRootFolder = Path.Combine(MyMasterFolder.FullFolderPath, _dmsRootFolder);
+				String localDmsRootFolder = MyMasterFolder.FullFolderPath + "\\" + _dmsRootFolder;
 
 				if ( MoveTo.FolderPath == localDmsRootFolder || 
 						MoveTo.FolderPath.StartsWith(localDmsRootFolder + @"\") )
@@ -110,7 +110,7 @@ namespace OutlookAddIn2010
 			try
 			{
 
-                commandBar.Enabled = (!folder.FullFolderPath.Contains(Path.Combine(MyMasterFolder.FolderPath, ThisAddIn._dmsRootFolder)));
+                commandBar.Enabled = (!folder.FullFolderPath.Contains(MyMasterFolder.FolderPath + "\\" + ThisAddIn._dmsRootFolder));
 			}
 			catch (Exception ex)
 			{
@@ -300,7 +300,7 @@ namespace OutlookAddIn2010
                 {
                     UploadMailData umdTemp = mailReadyToArchiveQueue.Dequeue() as UploadMailData;
                     frmWorkFlow WorkFlow = umdTemp.Mywindow as frmWorkFlow;
-                    Utilities.UploadRest(umdTemp, ref nbDocsArchived, ref nbDocsErronedArchived);
+                    Utilities.UploadRest(umdTemp, out nbDocsArchived, out nbDocsErronedArchived);
                     if (WorkFlow != null)
                     {
                         WorkFlow.DocsErronedCounter += nbDocsErronedArchived ;

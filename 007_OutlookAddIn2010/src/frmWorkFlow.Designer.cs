@@ -63,7 +63,7 @@ namespace OutlookAddIn2010
             // 
             // imageList1
             // 
-            this.imageList1.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("imageList1.ImageStream")));
+            this.imageList1.Images.AddRange(new System.Drawing.Image[] { ((System.Drawing.Image)(resources.GetObject("imageList1.Mail"))), ((System.Drawing.Image)(resources.GetObject("imageList1.Open"))), ((System.Drawing.Image)(resources.GetObject("imageList1.Attachment"))), ((System.Drawing.Image)(resources.GetObject("imageList1.Archive"))) });
             this.imageList1.TransparentColor = System.Drawing.Color.Transparent;
             this.imageList1.Images.SetKeyName(0, "Mail_16x16.gif");
             this.imageList1.Images.SetKeyName(1, "i.png");

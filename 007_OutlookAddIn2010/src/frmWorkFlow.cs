@@ -494,7 +494,7 @@ namespace OutlookAddIn2010
                             data.Mymail.IdHistoryItem = Utilities.AddHistoryItem(currentMail, _currentWf.Name);
                         }
                         int pjNumber = 1;
-                        foreach (OfficeAPI.PJ pj in currentMail.PieceJointe)
+                        foreach (OfficeAPI.PJ pj in data.Mymail.PieceJointe)
                         {
                             if (pj.pjChecked)
                             {
