@@ -118,7 +118,8 @@ namespace OutlookAddIn2010
             this.Name = "frmHistory";
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             this.Text = "Historique";
-            this.Activated += new System.EventHandler(this.frmHistory_Activated);
+            this.Activated += new System.EventHandler(this.ShowHistory);
+            this.Load += new System.EventHandler(this.ShowHistory);
             this.ResumeLayout(false);
         }
 

@@ -48,9 +48,10 @@ namespace OutlookAddIn2010
         }
 
         /// <summary>
-        /// Reloaded each time the window comes up, so filings done meanwhile show.
+        /// Loaded when the window opens, and again each time it comes up, so filings done
+        /// meanwhile show.
         /// </summary>
-        private void frmHistory_Activated(object sender, EventArgs e)
+        private void ShowHistory(object sender, EventArgs e)
         {
             try
             {
