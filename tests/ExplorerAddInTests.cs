@@ -20,7 +20,6 @@ namespace Tests
 
         public ExplorerAddInTests()
         {
-            typeof(OfficeAPI.SyviRioApi).GetField("wfs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             _portal.Configure();
             Directory.CreateDirectory(_folder);
         }

@@ -18,13 +18,6 @@ namespace Tests
     {
         private readonly Portal _portal = new Portal();
 
-        public OfficeApiTests()
-        {
-            // Each test starts as a fresh program would: no rules loaded, no cache.
-            typeof(Api).GetField("wfs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            Utilities.DeleteDirectory(OfficeConst.PortalDataFolder);
-        }
-
         public void Dispose()
         {
             Dialogs.CloseAll();
@@ -65,7 +58,7 @@ namespace Tests
             Assert.NotEmpty(Directory.GetFiles(OfficeConst.FilingCategoriesPortalFolder, "*.json"));
 
             // A new program with the portal gone still gets the rules, from the cache.
-            typeof(Api).GetField("wfs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+            Portal.ForgetLoadedRules();
             _portal.Dispose();
             var fromCache = Api.GetWorflows(settings, false, true);
             Assert.Equal(new[] { "Invoice", "Contract", "Letter" }, fromCache.workflows.Select(w => w.Name));

@@ -30,7 +30,6 @@ namespace Tests
             // A new Outlook process: the add-in's set-once globals and the loaded rules start empty.
             foreach (string field in new[] { "_ThisAddIn", "_factory", "_ThisRibbonCollection" })
                 typeof(OutlookAddIn2010.ThisAddIn).Assembly.GetType("OutlookAddIn2010.Globals").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-            typeof(OfficeAPI.SyviRioApi).GetField("wfs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             OfficeAPI.SyviRioApi.InprogressList.Clear();
             OutlookAddIn2010.SyviRioDMSFolderItemManager.InitList();
             _portal.Configure();

@@ -26,6 +26,17 @@ namespace Tests
             DataFolder = Path.Combine(TestEnvironment.Root, "portal-" + Guid.NewGuid().ToString("N"));
             Server = new PortalServer.Server(Port, DataFolder, Path.Combine(TestEnvironment.TestData, "seed.json"));
             Server.Start();
+            // The programs run against it start fresh: no rules loaded, nothing cached.
+            ForgetLoadedRules();
+            Utilities.DeleteDirectory(OfficeConst.PortalDataFolder);
+        }
+
+        /// <summary>
+        /// What a new program has: no rules loaded yet in the library.
+        /// </summary>
+        public static void ForgetLoadedRules()
+        {
+            typeof(OfficeAPI.SyviRioApi).GetField("wfs", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
 
         public PortalServer.Server Server { get; }
