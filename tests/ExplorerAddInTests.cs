@@ -128,6 +128,33 @@ namespace Tests
         }
 
         [Fact]
+        public void RuleTextMatchingNoRule_ClearsTheIndexes_AndChoosingTheSameRuleDrawsThemAgain()
+        {
+            int left = -1, redrawn = -1;
+            Run(Document("scan.pdf"), form =>
+            {
+                if (!(form is ExplorerAddIn.frmExplorerAddInWorkFlow))
+                    return;
+                var rules = Dialogs.Find<ComboBox>(form, "cmbWorkFlow");
+                var indexes = Dialogs.Find<Panel>(form, "pnlIndexes");
+                Choose(form, "Invoice");
+                // What typing does: no rule selected. The list's binding puts back its first
+                // rule (the same one) at the first try.
+                while (rules.SelectedIndex != -1)
+                    rules.SelectedIndex = -1;
+                rules.Text = "Inv";
+                Dialogs.Raise(rules, "OnLeave", EventArgs.Empty);
+                left = indexes.Controls.Count;
+                Choose(form, "Invoice");
+                redrawn = indexes.Controls.Cast<Control>().Count(c => Equals(c.Tag, "Number"));
+                Dialogs.Find<Button>(form, "cmdAnnuler").PerformClick();
+            });
+
+            Assert.Equal(0, left);
+            Assert.Equal(1, redrawn);
+        }
+
+        [Fact]
         public void FolderArgument_KeepsOnlyTheAllowedExtensions()
         {
             Document("a.pdf");

@@ -975,6 +975,7 @@ namespace ExplorerAddIn
             {
                 cmbWorkFlow.Text = null;
                 pnlIndexes.Controls.Clear();
+                _oldWf = string.Empty;
                 panelDocNaming.Visible = false;
                 panelFoderNaming.Visible = false;
             }

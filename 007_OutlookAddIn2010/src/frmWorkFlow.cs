@@ -1234,6 +1234,7 @@ namespace OutlookAddIn2010
             {
                 cmbWorkFlow.Text = null;
                 pnlIndexes.Controls.Clear();
+                _oldWf = string.Empty;
                 panelDocNaming.Visible = false;
                 panelFoderNaming.Visible = false;
             }

@@ -31,9 +31,7 @@ namespace IWshRuntimeLibrary
         private static readonly Dictionary<string, Environment.SpecialFolder> Folders = new Dictionary<string, Environment.SpecialFolder>(StringComparer.OrdinalIgnoreCase)
         {
             { "AllUsersDesktop", Environment.SpecialFolder.DesktopDirectory },
-            { "AllUsersPrograms", Environment.SpecialFolder.CommonPrograms },
-            { "Desktop", Environment.SpecialFolder.DesktopDirectory },
-            { "Programs", Environment.SpecialFolder.Programs }
+            { "AllUsersPrograms", Environment.SpecialFolder.CommonPrograms }
         };
 
         /// <summary>
@@ -68,7 +66,7 @@ namespace IWshRuntimeLibrary
                 "[Desktop Entry]",
                 "Type=Application",
                 "Name=" + Description,
-                "Exec=mono \"" + TargetPath + "\""
+                "Exec=env MONO_IOMAP=all mono \"" + TargetPath + "\""
             });
         }
     }

@@ -138,7 +138,6 @@ namespace Microsoft.Office.Interop.Outlook
         string FullFolderPath { get; }
         Folders Folders { get; }
         Items Items { get; }
-        MAPIFolder Parent { get; }
         void MoveTo(MAPIFolder DestinationFolder);
         void Delete();
     }
@@ -161,7 +160,6 @@ namespace Microsoft.Office.Interop.Outlook
         public string Name { get; set; }
         public Folders Folders { get; }
         public Items Items { get; }
-        public MAPIFolder Parent { get { return ParentFolder; } }
 
         public string FolderPath
         {
@@ -295,11 +293,6 @@ namespace Microsoft.Office.Interop.Outlook
             get { lock (_items) return _items.Count; }
         }
 
-        public object this[int index]
-        {
-            get { lock (_items) return _items[index - 1]; }
-        }
-
         /// <summary>
         /// Puts a mail into the folder (the host's way of delivering one).
         /// </summary>
@@ -332,13 +325,12 @@ namespace Microsoft.Office.Interop.Outlook
     {
         public MailItem()
         {
-            Attachments = new Attachments(this);
+            Attachments = new Attachments();
             PropertyAccessor = new PropertyAccessor();
         }
 
         public string Subject { get; set; }
         public string SenderName { get; set; }
-        public string SenderEmailAddress { get; set; }
         public string To { get; set; }
         public DateTime SentOn { get; set; }
         public string Body { get; set; }
@@ -346,7 +338,6 @@ namespace Microsoft.Office.Interop.Outlook
         public PropertyAccessor PropertyAccessor { get; }
 
         internal Folder ParentFolder { get; set; }
-        public object Parent { get { return ParentFolder; } }
 
         public object Move(MAPIFolder DestFldr)
         {
@@ -363,12 +354,9 @@ namespace Microsoft.Office.Interop.Outlook
     {
         private readonly List<Attachment> _attachments = new List<Attachment>();
 
-        internal Attachments(MailItem parent)
+        internal Attachments()
         {
-            Parent = parent;
         }
-
-        public MailItem Parent { get; }
 
         public int Count
         {
@@ -385,7 +373,7 @@ namespace Microsoft.Office.Interop.Outlook
         /// </summary>
         public Attachment Add(string fileName, byte[] content)
         {
-            var attachment = new Attachment(Parent, _attachments.Count + 1, fileName, content);
+            var attachment = new Attachment(_attachments.Count + 1, fileName, content);
             _attachments.Add(attachment);
             return attachment;
         }
@@ -400,20 +388,15 @@ namespace Microsoft.Office.Interop.Outlook
     {
         private readonly byte[] _content;
 
-        internal Attachment(MailItem parent, int index, string fileName, byte[] content)
+        internal Attachment(int index, string fileName, byte[] content)
         {
-            Parent = parent;
             Index = index;
             FileName = fileName;
-            DisplayName = fileName;
             _content = content ?? new byte[0];
         }
 
-        public MailItem Parent { get; }
         public int Index { get; }
         public string FileName { get; }
-        public string DisplayName { get; set; }
-        public int Size { get { return _content.Length; } }
 
         public void SaveAsFile(string Path)
         {
@@ -456,11 +439,6 @@ namespace Microsoft.Office.Interop.Outlook
         public int Count
         {
             get { return _items.Count; }
-        }
-
-        public object this[object index]
-        {
-            get { return _items[Convert.ToInt32(index) - 1]; }
         }
 
         public IEnumerator GetEnumerator()

@@ -23,7 +23,6 @@ namespace Microsoft.Office.Tools
     /// </summary>
     public class CustomTaskPaneCollection : IDisposable
     {
-        public int Count { get { return 0; } }
         public void BeginInit() { }
         public void EndInit() { }
         public void Dispose() { }
@@ -80,23 +79,18 @@ namespace Microsoft.Office.Tools.Outlook
         {
             AddInFactory = factory;
             _serviceProvider = serviceProvider;
-            PrimaryCookie = primaryCookie;
-            Identifier = identifier;
         }
 
         internal Factory AddInFactory { get; }
-        public string PrimaryCookie { get; }
-        public string Identifier { get; }
         public CachedDataHost DataHost { get { return null; } }
 
         public event EventHandler Startup;
-        public event EventHandler Shutdown;
 
         protected virtual void Initialize() { }
         protected virtual void FinishInitialization() { }
         protected virtual void InitializeDataBindings() { }
         protected virtual void OnStartup() { Startup?.Invoke(this, EventArgs.Empty); }
-        protected virtual void OnShutdown() { Shutdown?.Invoke(this, EventArgs.Empty); }
+        protected virtual void OnShutdown() { }
         public void BeginInit() { }
         public void EndInit() { }
 
@@ -169,12 +163,6 @@ namespace Microsoft.Office.Tools.Ribbon
 
     public class RibbonControlEventArgs : EventArgs
     {
-        internal RibbonControlEventArgs(RibbonControl control)
-        {
-            Control = control;
-        }
-
-        public RibbonControl Control { get; }
     }
 
     public class RibbonFactory
@@ -201,15 +189,11 @@ namespace Microsoft.Office.Tools.Ribbon
     {
         public string Name { get; set; }
         public string Label { get; set; }
-        public bool Visible { get; set; } = true;
-        public bool Enabled { get; set; } = true;
-        public object Tag { get; set; }
     }
 
     public class RibbonTab : RibbonControl
     {
         public List<RibbonGroup> Groups { get; } = new List<RibbonGroup>();
-        public string ControlId { get; set; }
     }
 
     public class RibbonGroup : RibbonControl
@@ -230,7 +214,7 @@ namespace Microsoft.Office.Tools.Ribbon
         /// </summary>
         public void PerformClick()
         {
-            Click?.Invoke(this, new RibbonControlEventArgs(this));
+            Click?.Invoke(this, new RibbonControlEventArgs());
         }
     }
 
@@ -301,10 +285,7 @@ namespace Microsoft.VisualStudio.Tools.Applications.Runtime
     {
         public StartupObjectAttribute(int index)
         {
-            Index = index;
         }
-
-        public int Index { get; }
     }
 
     /// <summary>

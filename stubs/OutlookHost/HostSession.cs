@@ -47,7 +47,6 @@ namespace OutlookHost
             {
                 Subject = message.Subject,
                 SenderName = sender == null ? string.Empty : string.IsNullOrEmpty(sender.Name) ? sender.Address : sender.Name,
-                SenderEmailAddress = sender?.Address,
                 To = string.Join("; ", message.To.Mailboxes.Select(m => string.IsNullOrEmpty(m.Name) ? m.Address : m.Name)),
                 SentOn = message.Date.LocalDateTime,
                 Body = message.TextBody ?? message.HtmlBody ?? string.Empty

@@ -1,5 +1,5 @@
 // Stand-in for Outlook (host program): an opened mail's window (an inspector), with the add-in's
-// ribbon buttons for it.
+// ribbon buttons for it and its menu on the attachments.
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -31,9 +31,22 @@ namespace OutlookHost
                 Height = 70,
                 Text = "From: " + mail.SenderName + "\nTo: " + mail.To + "\nSent: " + mail.SentOn.ToString("g") + "\nSubject: " + mail.Subject
             };
-            var attachments = new ListBox { Dock = DockStyle.Bottom, Height = 60 };
+            var attachments = new ListBox { Dock = DockStyle.Bottom, Height = 60, DisplayMember = "FileName", SelectionMode = SelectionMode.MultiExtended };
             foreach (Attachment attachment in mail.Attachments)
-                attachments.Items.Add(attachment.FileName);
+                attachments.Items.Add(attachment);
+            attachments.MouseUp += (s, e) =>
+            {
+                int index = attachments.IndexFromPoint(e.Location);
+                if (e.Button != MouseButtons.Right || index < 0)
+                    return;
+                if (!attachments.GetSelected(index))
+                {
+                    attachments.ClearSelected();
+                    attachments.SetSelected(index, true);
+                }
+                var selection = new AttachmentSelection(attachments.SelectedItems.Cast<Attachment>());
+                MailboxForm.Menu(session.Application.ShowAttachmentContextMenu(selection)).Show(attachments, e.Location);
+            };
             var body = new TextBox { Dock = DockStyle.Fill, Multiline = true, ReadOnly = true, ScrollBars = ScrollBars.Vertical, Text = mail.Body };
             Controls.Add(body);
             Controls.Add(attachments);

@@ -1,6 +1,7 @@
 // Stand-in for Outlook (host program): the mailbox window. It shows the folders (those the
 // add-in creates included) and their mails, and turns the user's actions into Outlook's events:
-// selecting a folder (BeforeFolderSwitch), right-clicking mails (the add-in's menu buttons),
+// selecting a folder (BeforeFolderSwitch), right-clicking mails or a folder (the menus the add-in
+// builds),
 // dragging mails or a folder onto a folder (BeforeItemPaste, BeforeFolderMove), opening a mail
 // (the add-in's ribbon), closing (Quit).
 using System;
@@ -37,6 +38,7 @@ namespace OutlookHost
             _folders.ItemDrag += (s, e) => _folders.DoDragDrop(e.Item, DragDropEffects.Move);
             _folders.DragOver += (s, e) => e.Effect = DragDropEffects.Move;
             _folders.DragDrop += Folders_DragDrop;
+            _folders.MouseUp += Folders_MouseUp;
             _mails.SelectedIndexChanged += (s, e) => Select();
             _mails.ItemDrag += (s, e) => _mails.DoDragDrop(Explorer.Selection, DragDropEffects.Move);
             _mails.MouseUp += Mails_MouseUp;
@@ -122,13 +124,45 @@ namespace OutlookHost
         {
             if (e.Button != MouseButtons.Right || Explorer.Selection.Count == 0)
                 return;
+            Menu(_session.Application.ShowItemContextMenu(Explorer.Selection)).Show(_mails, e.Location);
+        }
+
+        /// <summary>
+        /// Outlook's folder menu (here its one entry, New Folder, which adds a subfolder), after
+        /// the add-ins had their say: they may switch it off.
+        /// </summary>
+        private void Folders_MouseUp(object sender, MouseEventArgs e)
+        {
+            if (e.Button != MouseButtons.Right || !(_folders.GetNodeAt(e.Location)?.Tag is Folder folder))
+                return;
+            var bar = _session.Application.ShowFolderContextMenu(folder);
+            var create = new ToolStripMenuItem("New Folder", null, (s, a) =>
+            {
+                string name = "New Folder";
+                for (int i = 2; folder.Folders[name] != null; i++)
+                    name = "New Folder " + i;
+                folder.Folders.Add(name);
+                ShowFolders();
+            });
+            Menu(bar, create).Show(_folders, e.Location);
+        }
+
+        /// <summary>
+        /// A context menu: the host's own entries, then the add-ins' buttons; all greyed when an
+        /// add-in disabled the bar.
+        /// </summary>
+        internal static ContextMenuStrip Menu(Microsoft.Office.Core.CommandBar bar, params ToolStripItem[] own)
+        {
             var menu = new ContextMenuStrip();
-            foreach (var control in _session.Application.ShowItemContextMenu(Explorer.Selection).Controls.OfType<Microsoft.Office.Core.CommandBarButton>())
+            menu.Items.AddRange(own);
+            foreach (var control in bar.Controls.OfType<Microsoft.Office.Core.CommandBarButton>())
             {
                 var button = control;
                 menu.Items.Add(new ToolStripMenuItem(button.Caption, null, (s, a) => button.Execute()) { Enabled = button.Enabled, Visible = button.Visible });
             }
-            menu.Show(_mails, e.Location);
+            foreach (ToolStripItem item in menu.Items)
+                item.Enabled &= bar.Enabled;
+            return menu;
         }
 
         private void Folders_DragDrop(object sender, DragEventArgs e)

@@ -138,15 +138,8 @@ namespace PortalServer
         public string idDocument { get; set; }
         public string idParentFolder { get; set; }
         public string name { get; set; }
-        public string description { get; set; }
-        public string type { get; set; }
         public Dictionary<string, string> metadatas { get; set; } = new Dictionary<string, string>();
-        public string checksum { get; set; }
-        public string checksumAlgo { get; set; }
         public string fileName { get; set; }
         public string storedFile { get; set; }
-        public long size { get; set; }
-        public string createdBy { get; set; }
-        public string createdAt { get; set; }
     }
 }

@@ -129,7 +129,7 @@ namespace PortalServer
                 case "GET api/v2/groups": return Json(200, new { groups = State.groups.Select(g => new { group = new { g.idGroup, g.name } }) });
                 case "GET api/v3/filingcategories": return FilingCategories(request);
                 case "GET api/v3/lists": return GetList(arg);
-                case "POST api/v3/documents": return AddDocument(user, body);
+                case "POST api/v3/documents": return AddDocument(body);
             }
             return Error(404, "NOT_FOUND", request.Url.AbsolutePath);
         }
@@ -192,7 +192,7 @@ namespace PortalServer
         #region Folders
         private object FolderJson(PortalFolder f)
         {
-            return new { f.idFolder, f.name, path = State.PathOf(f), f.idParent };
+            return new { f.idFolder, f.name, path = State.PathOf(f) };
         }
 
         private Reply GetFolder(string id)
@@ -284,10 +284,9 @@ namespace PortalServer
         private Reply FilingCategories(HttpListenerRequest request)
         {
             var categories = State.categories.Where(c => string.Equals(c.module, request.QueryString["module"] ?? "Core", StringComparison.OrdinalIgnoreCase)).ToList();
-            int pageSize = int.TryParse(request.QueryString["pageSize"], out int size) && size > 0 ? size : PageSize;
             int page = int.TryParse(request.QueryString["page"], out int p) && p > 0 ? p : 1;
-            int pageCount = Math.Max(1, (categories.Count + pageSize - 1) / pageSize);
-            return Json(200, new { page, pageCount, results = categories.Skip((page - 1) * pageSize).Take(pageSize).Select(FilingCategoryV3) });
+            int pageCount = Math.Max(1, (categories.Count + PageSize - 1) / PageSize);
+            return Json(200, new { pageCount, results = categories.Skip((page - 1) * PageSize).Take(PageSize).Select(FilingCategoryV3) });
         }
 
         /// <summary>
@@ -320,14 +319,12 @@ namespace PortalServer
                 return Error(404, "LIST_NOT_FOUND", "List " + id);
             return Json(200, new
             {
-                list.id,
-                list.name,
                 values = list.values.Select(v => new
                 {
                     v.id,
                     v.name,
                     idSublist = string.IsNullOrEmpty(v.idSublist) ? null : v.idSublist,
-                    sublist = string.IsNullOrEmpty(v.idSublist) ? null : new { id = v.idSublist, name = State.lists.FirstOrDefault(l => l.id == v.idSublist)?.name }
+                    sublist = string.IsNullOrEmpty(v.idSublist) ? null : new { id = v.idSublist }
                 })
             });
         }
@@ -338,7 +335,7 @@ namespace PortalServer
         /// places it by its grammar tree, creating the folders it names, and names it by its
         /// grammar name; a manual rule files it at the root.
         /// </summary>
-        private Reply AddDocument(PortalUser user, string body)
+        private Reply AddDocument(string body)
         {
             var data = Parse(body);
             var document = data.TryGetValue("document", out object d) ? d as Dictionary<string, object> : null;
@@ -383,15 +380,8 @@ namespace PortalServer
                 idDocument = State.NextId(State.documents, x => x.idDocument),
                 idParentFolder = idFolder,
                 name = name,
-                description = Field(document, "description"),
-                type = category.id,
                 metadatas = metadatas,
-                checksum = checksum,
-                checksumAlgo = Field(data, "checksumAlgo"),
-                fileName = Path.GetFileName(Field(data, "fileName")),
-                size = bytes.Length,
-                createdBy = user.login,
-                createdAt = DateTime.Now.ToString("s")
+                fileName = Path.GetFileName(Field(data, "fileName"))
             };
             string folder = Path.Combine(_dataFolder, "documents", stored.idDocument);
             Directory.CreateDirectory(folder);

@@ -35,7 +35,6 @@ namespace SyviRioApi.Common.Request
         public bool IsHttps { get; }
         public WebProxy Proxy { get; }
         public int TimeOut { get; }
-        public X509Certificate ClientCertificate { get; }
         public bool KeepAlive { get; }
         public bool UseDefaultCredentials { get; }
         public bool Authenticate { get; }
@@ -51,7 +50,6 @@ namespace SyviRioApi.Common.Request
             IsHttps = isHttps;
             Proxy = proxy;
             TimeOut = timeOut;
-            ClientCertificate = clientCertificate;
             KeepAlive = keepAlive;
             UseDefaultCredentials = useDefaultCredentials;
             Authenticate = authenticate;

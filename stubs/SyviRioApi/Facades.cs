@@ -106,22 +106,16 @@ namespace SyviRioApi
         }
 
         /// <summary>
-        /// Reads every page of the module's filing categories, one answer per page. The filters
-        /// and limits are optional; null keeps the portal's own.
+        /// Reads every page of the module's filing categories, one answer per page. Every caller
+        /// leaves the filters and limits null, the portal's own.
         /// </summary>
         public static List<FilingCategoriesPage> GetFilingCategoriesList(ObWsRequest ws, string module, string filter, string sort, int? pageSize, int? maxPages)
         {
             var pages = new List<FilingCategoriesPage>();
             int pageCount = 1;
-            for (int page = 1; page <= pageCount && (maxPages == null || page <= maxPages); page++)
+            for (int page = 1; page <= pageCount; page++)
             {
                 string path = "/api/v3/filingcategories?module=" + Uri.EscapeDataString(module ?? string.Empty) + "&page=" + page;
-                if (pageSize != null)
-                    path += "&pageSize=" + pageSize;
-                if (!string.IsNullOrEmpty(filter))
-                    path += "&filter=" + Uri.EscapeDataString(filter);
-                if (!string.IsNullOrEmpty(sort))
-                    path += "&sort=" + Uri.EscapeDataString(sort);
                 string text = Transport.Send(ws, "GET", path).Body;
                 var categories = Transport.Json.Deserialize<FilingCategories>(text);
                 pageCount = categories.pageCount;
@@ -147,9 +141,7 @@ namespace SyviRioApi
                 fileName = string.IsNullOrEmpty(file) ? string.Empty : Path.GetFileName(file),
                 content = !string.IsNullOrEmpty(file) && File.Exists(file) ? Convert.ToBase64String(File.ReadAllBytes(file)) : string.Empty
             };
-            string text = Transport.Send(request.WsRequest, "POST", "/api/v3/documents", body).Body;
-            var answer = Transport.Json.Deserialize<Dictionary<string, object>>(text);
-            return new ObResponseAddDocument { IdDocument = answer["idDocument"]?.ToString(), Result = text };
+            return new ObResponseAddDocument { Result = Transport.Send(request.WsRequest, "POST", "/api/v3/documents", body).Body };
         }
 
         public static ObResponseGetList GetList(ObRequestGetList request)

@@ -10,7 +10,6 @@ namespace SyviRioApi.Data
         public string idFolder { get; set; }
         public string name { get; set; }
         public string path { get; set; }
-        public string idParent { get; set; }
     }
 
     public class DocTypeData
@@ -80,8 +79,6 @@ namespace SyviRioApi.Data
     }
     public class SublistRef
     {
-        public string id { get; set; }
-        public string name { get; set; }
     }
 
     public class UserEntry { public UserData user { get; set; } }
@@ -100,7 +97,6 @@ namespace SyviRioApi.Data
     public class VersionInfo
     {
         public AppVersion app { get; set; }
-        public List<string> plugins { get; set; }
     }
     public class AppVersion { public string version { get; set; } }
 
@@ -115,8 +111,6 @@ namespace SyviRioApi.Common.Serialisation
 {
     public class ListObjectGet
     {
-        public string id { get; set; }
-        public string name { get; set; }
         public List<Data.ListValue> values { get; set; }
     }
 }
@@ -152,7 +146,6 @@ namespace SyviRioApi.WSRestV3Response.Filling
 {
     public class FilingCategories
     {
-        public int page { get; set; }
         public int pageCount { get; set; }
         public List<Data.FilingCategoryResult> results { get; set; }
     }

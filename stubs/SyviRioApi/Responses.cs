@@ -87,7 +87,6 @@ namespace SyviRioApi.WSRestV3Response.Filling
 
     public class ObResponseAddDocument
     {
-        public string IdDocument { get; set; }
         public string Result { get; set; }
     }
 

@@ -34,8 +34,6 @@ namespace SyviRioApi.Data
             request.KeepAlive = ws.KeepAlive;
             request.UseDefaultCredentials = ws.UseDefaultCredentials;
             request.Accept = "application/json";
-            if (ws.ClientCertificate != null)
-                request.ClientCertificates.Add(ws.ClientCertificate);
             if (ws.Authenticate)
             {
                 request.Headers["X-Login"] = ws.Login ?? string.Empty;
