@@ -79,6 +79,22 @@ namespace Tests
         }
 
         [Fact]
+        public void InstallAll_RequestsEveryMissingAddIn_AndNotTheOneInstalled()
+        {
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Office\14.0\Word\InstallRoot").SetValue("Path", @"C:\Office\");
+            Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Microsoft\Office\Word\Addins\Plug-In for Word");
+
+            Dialogs.Answer(DialogResult.OK, () => Dialogs.Find<Button>(Open(), "btnInstallAll").PerformClick());
+
+            Assert.Equal(new[]
+            {
+                "/package " + AddInManagerUtility.Wordaddin2007Installer + " /quiet",
+                "/package " + AddInManagerUtility.Outlookaddin2007Installer + " /quiet",
+                "/package " + AddInManagerUtility.Exceladdin2010Installer + " /quiet"
+            }, Msiexec());
+        }
+
+        [Fact]
         public void InstallClick_WhileTheOfficeProgramRuns_RunsNothing()
         {
             string word = Path.Combine(TestEnvironment.Root, "WINWORD");

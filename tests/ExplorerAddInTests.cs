@@ -47,17 +47,6 @@ namespace Tests
             return Dialogs.Answer(DialogResult.Yes, () => main.Invoke(null, new object[] { new[] { path } }), drive);
         }
 
-        private static void Choose(Form form, string rule)
-        {
-            var rules = Dialogs.Find<ComboBox>(form, "cmbWorkFlow");
-            rules.SelectedItem = rules.Items.Cast<Workflow>().Single(w => w.Name == rule);
-        }
-
-        private static Control Index(Form form, string name)
-        {
-            return Dialogs.Find<Panel>(form, "pnlIndexes").Controls.Cast<Control>().Single(c => Equals(c.Tag, name) || c.Name.Contains("_" + name + "_"));
-        }
-
         [Fact]
         public void AutomaticRule_FilesTheFileWhereTheRulePlacesIt_WithItsMetadata()
         {
@@ -66,11 +55,7 @@ namespace Tests
             {
                 if (!(form is ExplorerAddIn.frmExplorerAddInWorkFlow))
                     return;
-                Choose(form, "Invoice");
-                Index(form, "Number").Text = "42";
-                var client = (ComboBox)Index(form, "Client");
-                Dialogs.Raise(client, "OnDropDown", EventArgs.Empty);
-                client.SelectedItem = client.Items.Cast<IndexListItem>().Single(i => i.Name == "ACME");
+                FilingForm.Invoice(form, "42", "ACME");
                 naming = Dialogs.Find<Label>(form, "labelFolderNamingValue").Text + "|" + Dialogs.Find<Label>(form, "labelDocNamingValue").Text;
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
             });
@@ -94,8 +79,8 @@ namespace Tests
                 if (form is ExplorerAddIn.frmExplorerAddInWorkFlow)
                 {
                     Dialogs.Find<CheckBox>(form, "ckCheckAll").Checked = true;
-                    Choose(form, "Letter");
-                    Index(form, "Subject").Text = "Mail of the day";
+                    FilingForm.Choose(form, "Letter");
+                    FilingForm.Index(form, "Subject").Text = "Mail of the day";
                     Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
                 }
                 else if (form is OfficeAPI.Forms.frmPortalFolders)
@@ -118,7 +103,7 @@ namespace Tests
             {
                 if (!(form is ExplorerAddIn.frmExplorerAddInWorkFlow))
                     return;
-                Choose(form, "Contract");
+                FilingForm.Choose(form, "Contract");
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
                 Dialogs.Find<Button>(form, "cmdAnnuler").PerformClick();
             });
@@ -137,7 +122,7 @@ namespace Tests
                     return;
                 var rules = Dialogs.Find<ComboBox>(form, "cmbWorkFlow");
                 var indexes = Dialogs.Find<Panel>(form, "pnlIndexes");
-                Choose(form, "Invoice");
+                FilingForm.Choose(form, "Invoice");
                 // What typing does: no rule selected. The list's binding puts back its first
                 // rule (the same one) at the first try.
                 while (rules.SelectedIndex != -1)
@@ -145,7 +130,7 @@ namespace Tests
                 rules.Text = "Inv";
                 Dialogs.Raise(rules, "OnLeave", EventArgs.Empty);
                 left = indexes.Controls.Count;
-                Choose(form, "Invoice");
+                FilingForm.Choose(form, "Invoice");
                 redrawn = indexes.Controls.Cast<Control>().Count(c => Equals(c.Tag, "Number"));
                 Dialogs.Find<Button>(form, "cmdAnnuler").PerformClick();
             });

@@ -66,6 +66,26 @@ namespace Tests
         }
 
         [Fact]
+        public void ShowfrmOfficeWorkFlow_FilesTheDocumentWhereTheAutomaticRulePlacesIt()
+        {
+            var settings = _portal.Configure();
+            string path = Path.Combine(TestEnvironment.Root, "invoice7.pdf");
+            File.WriteAllText(path, "invoice 7");
+
+            Dialogs.Answer(DialogResult.Yes, () => Utilities.ShowfrmOfficeWorkFlow(settings, path), form =>
+            {
+                if (!(form is frmOfficeWorkFlow))
+                    return;
+                FilingForm.Invoice(form, "7", "Globex");
+                Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
+            });
+
+            var document = _portal.Document("Invoice_Globex_7_1");
+            Assert.Equal("/Accounting/Invoices/Globex", _portal.Server.State.PathOf(_portal.Server.State.Folder(document.idParentFolder)));
+            Assert.Equal("invoice 7", File.ReadAllText(document.storedFile));
+        }
+
+        [Fact]
         public void UploadDocumentRest_FilesTheFileWithItsMetadata_AndRefusesAnUnknownIndex()
         {
             var settings = _portal.Configure();
@@ -102,7 +122,7 @@ namespace Tests
         /// What the filing form and the add-in's threads do with a mail: history rows, files,
         /// upload.
         /// </summary>
-        private static UploadMailData FileMail(MyMail mail, Workflow rule, List<Index> indexes, string docName, string folder, out int archived, out int errors)
+        internal static UploadMailData FileMail(MyMail mail, Workflow rule, List<Index> indexes, string docName, string folder, out int archived, out int errors)
         {
             var data = new UploadMailData(mail, rule, indexes, docName, folder, false);
             data.Mymail.IdHistoryItem = Utilities.AddHistoryItem(mail, rule.Name);

@@ -1,4 +1,6 @@
 using Microsoft.Office.Interop.Outlook;
+using Microsoft.Office.Tools.Ribbon;
+using Microsoft.VisualStudio.Tools.Applications.Runtime;
 using OfficeAPI;
 using OfficeAPI.Helper;
 using OfficeAPI.Models;
@@ -68,22 +70,11 @@ namespace Tests
             }
         }
 
-        private static Form FilingForm()
+        private static Form OpenFilingForm()
         {
             Form form = null;
             WaitFor(() => (form = Application.OpenForms.OfType<OutlookAddIn2010.frmWorkFlow>().FirstOrDefault(f => f.Visible)) != null);
             return form;
-        }
-
-        private static void Choose(Form form, string rule)
-        {
-            var rules = Dialogs.Find<ComboBox>(form, "cmbWorkFlow");
-            rules.SelectedItem = rules.Items.Cast<Workflow>().Single(w => w.Name == rule);
-        }
-
-        private static Control Index(Form form, string name)
-        {
-            return Dialogs.Find<Panel>(form, "pnlIndexes").Controls.Cast<Control>().Single(c => Equals(c.Tag, name) || c.Name.Contains("_" + name + "_"));
         }
 
         /// <summary>
@@ -120,12 +111,8 @@ namespace Tests
                 explorer.AddToSelection(Mail("Invoice 42"));
                 _session.Application.ShowItemContextMenu(explorer.Selection).Controls.Cast<Microsoft.Office.Core.CommandBarButton>()
                     .Single(b => b.Caption == "File to portal").Execute();
-                var form = FilingForm();
-                Choose(form, "Invoice");
-                Index(form, "Number").Text = "42";
-                var client = (ComboBox)Index(form, "Client");
-                Dialogs.Raise(client, "OnDropDown", EventArgs.Empty);
-                client.SelectedItem = client.Items.Cast<IndexListItem>().Single(i => i.Name == "ACME");
+                var form = OpenFilingForm();
+                FilingForm.Invoice(form, "42", "ACME");
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
                 WaitFor(() => History("Invoice 42").Concat(History("invoice42.txt")).Count(h => h.Status == "Success") == 2);
                 form.Close();
@@ -145,9 +132,9 @@ namespace Tests
             Dialogs.Answer(DialogResult.Yes, () =>
             {
                 Assert.False(_session.Application.ActiveExplorer().PasteItems(new Selection(new object[] { Mail("Invoice 42") }), contracts));
-                var form = FilingForm();
-                Choose(form, "Letter");
-                Index(form, "Subject").Text = "Paid";
+                var form = OpenFilingForm();
+                FilingForm.Choose(form, "Letter");
+                FilingForm.Index(form, "Subject").Text = "Paid";
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
                 WaitFor(() => History("Invoice 42").Concat(History("invoice42.txt")).Count(h => h.Status != "InProgress") == 2);
                 form.Close();
@@ -159,6 +146,45 @@ namespace Tests
             Assert.Equal(2, _portal.Server.State.documents.Count(d => d.idParentFolder == subfolder.idFolder && d.metadatas["31"] == "Paid"));
             Assert.All(History("Invoice 42").Concat(History("invoice42.txt")), h => Assert.Equal("Success", h.Status));
             Assert.Contains(Mail("Invoice 42"), _session.Inbox.Items.Cast<MailItem>());
+        }
+
+        [Fact]
+        public void RibbonButtonOfAnOpenedMail_FilesThatMail()
+        {
+            var mail = Mail("Meeting notes");
+            Dialogs.Answer(DialogResult.Yes, () =>
+            {
+                var ribbon = AddInRuntime.RibbonsForInspector(_session.AddIn, new Inspector(mail)).Single();
+                ribbon.Tabs.SelectMany(t => t.Groups).SelectMany(g => g.Items).OfType<RibbonButton>().Single().PerformClick();
+                var form = OpenFilingForm();
+                FilingForm.Invoice(form, "7", "Globex");
+                Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
+                WaitFor(() => History("Meeting notes").Any(h => h.Status == "Success"));
+                form.Close();
+            });
+
+            var document = _portal.Document("Invoice_Globex_7_1");
+            Assert.Equal("Globex", _portal.Server.State.Folder(document.idParentFolder).name);
+            Assert.Equal("Meeting notes.pdf", document.fileName);
+        }
+
+        [Fact]
+        public void FilingHistoryEntry_ListsAFilingWithItsStatus()
+        {
+            var letter = OfficeAPI.SyviRioApi.GetWorflows(_portal.Settings(), true, false).workflows.Single(w => w.Name == "Letter");
+            OfficeApiTests.FileMail(new MyMail(Mail("Meeting notes"), true), letter, new System.Collections.Generic.List<Index> { new Index("Subject", "Minutes", "string") }, "Meeting notes", "4", out _, out _);
+            ListViewItem row = null;
+            Dialogs.Answer(DialogResult.OK, () =>
+            {
+                var explorer = _session.Application.ActiveExplorer();
+                explorer.AddToSelection(Mail("Meeting notes"));
+                _session.Application.ShowItemContextMenu(explorer.Selection).Controls.Cast<Microsoft.Office.Core.CommandBarButton>()
+                    .Single(b => b.Caption == "Filing history").Execute();
+                WaitFor(() => (row = Application.OpenForms.OfType<OutlookAddIn2010.frmHistory>().Select(f => Dialogs.Find<ListView>(f, "lvwHistory"))
+                    .SelectMany(l => l.Items.Cast<ListViewItem>()).FirstOrDefault(i => i.SubItems[1].Text == "Meeting notes")) != null);
+            });
+
+            Assert.Equal(new[] { "Meeting notes", "Letter", "Filed" }, row.SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(3).Select(s => s.Text));
         }
 
         [Fact]
