@@ -1,5 +1,3 @@
-using OfficeAPI;
-using OfficeAPI.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;
