@@ -49,6 +49,12 @@ namespace Tests
             File.WriteAllText(oldFile, "<SyviRioPortalSetting xmlns=\"OfficeAPI\"><Port>9999</Port><DbAdress>portal.example.test</DbAdress>"
                 + "<DbUser>jdoe</DbUser><DbPwd>secret</DbPwd><DbApiKey>key-1</DbApiKey><EndPointAdress>http://old</EndPointAdress></SyviRioPortalSetting>");
 
+            // A new settings file that can't be written keeps the old one for the next run.
+            Directory.CreateDirectory(TestEnvironment.SettingsFile);
+            Migrate();
+            Directory.Delete(TestEnvironment.SettingsFile);
+            Assert.True(File.Exists(oldFile));
+
             Migrate();
 
             var settings = Configured();
@@ -96,6 +102,12 @@ namespace Tests
 
             Migrate();
             Assert.Equal(written, File.ReadAllText(TestEnvironment.SettingsFile));
+
+            // An API key alone in plain text is saved encrypted too.
+            TestEnvironment.WriteSettings(new SyviRioPortalSetting { DbAdress = "127.0.0.1", DbUser = "jdoe", DbApiKey = "key-2" });
+            Migrate();
+            Assert.DoesNotContain("key-2", File.ReadAllText(TestEnvironment.SettingsFile));
+            Assert.Equal("key-2", Configured().DbApiKey);
         }
     }
 }

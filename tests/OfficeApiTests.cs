@@ -48,6 +48,8 @@ namespace Tests
         [Fact]
         public void GetWorflows_ComesFromThePortalThenFromTheCache_AndCreatesTheMailType()
         {
+            // A newer portal whose version has fewer parts.
+            _portal.Server.State.version = "7.0";
             var settings = _portal.Configure(useCache: true);
 
             var fromPortal = Api.GetWorflows(settings, false, false);

@@ -34,7 +34,8 @@ namespace Tests
                 typeof(OutlookAddIn2010.ThisAddIn).Assembly.GetType("OutlookAddIn2010.Globals").GetField(field, BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             OfficeAPI.SyviRioApi.InprogressList.Clear();
             OutlookAddIn2010.SyviRioDMSFolderItemManager.InitList();
-            _portal.Configure();
+            // With the data cache, as the README's settings have it, which offers the rules' refresh.
+            _portal.Configure(useCache: true);
             Dialogs.Answer(DialogResult.OK, () =>
             {
                 _session = HostSession.Start(typeof(OutlookAddIn2010.ThisAddIn).Assembly.Location,
@@ -116,6 +117,12 @@ namespace Tests
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();
                 WaitFor(() => History("Invoice 42").Concat(History("invoice42.txt")).Count(h => h.Status == "Success") == 2);
                 form.Close();
+
+                // With nothing selected, nothing is offered for filing.
+                explorer.ClearSelection();
+                _session.Application.ShowItemContextMenu(explorer.Selection).Controls.Cast<Microsoft.Office.Core.CommandBarButton>()
+                    .Single(b => b.Caption == "File to portal").Execute();
+                Assert.DoesNotContain(Application.OpenForms.OfType<OutlookAddIn2010.frmWorkFlow>(), f => f.Visible);
             });
 
             var acme = _portal.Folder("ACME");
@@ -133,6 +140,10 @@ namespace Tests
             {
                 Assert.False(_session.Application.ActiveExplorer().PasteItems(new Selection(new object[] { Mail("Invoice 42") }), contracts));
                 var form = OpenFilingForm();
+                FilingForm.Choose(form, "Letter");
+                // Reloading the rules still offers only the manual ones.
+                Dialogs.Find<Button>(form, "btnRefreshTypeDoc").PerformClick();
+                Assert.DoesNotContain("Invoice", Dialogs.Find<ComboBox>(form, "cmbWorkFlow").Items.Cast<Workflow>().Select(w => w.Name));
                 FilingForm.Choose(form, "Letter");
                 FilingForm.Index(form, "Subject").Text = "Paid";
                 Dialogs.Find<Button>(form, "cmdClassement").PerformClick();

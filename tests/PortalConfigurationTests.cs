@@ -61,7 +61,8 @@ namespace Tests
         [Fact]
         public void Save_WithAWrongPasswordOrNoServer_BlanksKeyAndPassword()
         {
-            foreach (var attempt in new[] { new { Port = _portal.Port, Password = "wrong" }, new { Port = 1, Password = "secret" } })
+            // The second attempt goes through a proxy that asks for a password.
+            foreach (var attempt in new[] { new { Port = _portal.Port, Password = "wrong", ProxyPassword = "" }, new { Port = 1, Password = "secret", ProxyPassword = "proxy-pass" } })
             {
                 var messages = Dialogs.Answer(DialogResult.OK, () =>
                 {
@@ -70,6 +71,16 @@ namespace Tests
                     Dialogs.Find<TextBox>(form, "txtPort").Text = attempt.Port.ToString();
                     Dialogs.Find<TextBox>(form, "txtDBUser").Text = Portal.Login;
                     Dialogs.Find<TextBox>(form, "txtDBPwd").Text = attempt.Password;
+                    if (attempt.ProxyPassword != "")
+                    {
+                        Dialogs.Find<CheckBox>(form, "checkBoxUseProxy").Checked = true;
+                        Dialogs.Find<ComboBox>(form, "comboBoxProxyMode").SelectedIndex = 0;
+                        Dialogs.Find<TextBox>(form, "textBoxProxyAddress").Text = "127.0.0.1";
+                        Dialogs.Find<TextBox>(form, "textBoxProxyPort").Text = "1";
+                        Dialogs.Find<CheckBox>(form, "checkBoxProxyAuthen").Checked = true;
+                        Dialogs.Find<TextBox>(form, "textBoxProxyLogin").Text = "proxy";
+                        Dialogs.Find<TextBox>(form, "textBoxProxyPassword").Text = attempt.ProxyPassword;
+                    }
                     Dialogs.Find<Button>(form, "cmdValider").PerformClick();
                 });
 
@@ -79,6 +90,7 @@ namespace Tests
                 Assert.Equal(Portal.Login, saved.DbUser);
                 Assert.Equal("", saved.DbPwd);
                 Assert.Equal("", saved.DbApiKey);
+                Assert.Equal(attempt.ProxyPassword, EncryptionDecryption.DecryptString(saved.ProxyPassword));
             }
         }
 

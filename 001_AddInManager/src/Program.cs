@@ -188,6 +188,10 @@ namespace AddInManager
             {
                 LogFileManager.Error("ExplorerDeleteSubKeyTree", typeof(Program), e);
             }
+            finally
+            {
+                regKey?.Close();
+            }
         }
     }
 }

@@ -397,21 +397,22 @@ namespace AddInManager
         {
             try
             {
-                // 11.0 is the Office 2003 version key. Every key is opened writable. If one
-                // OpenSubKey throws, the remaining assignments are skipped, those fields stay
+                // 11.0 is the Office 2003 version key. The machine keys are only tested for
+                // presence, so they are opened read-only, as a user without admin rights can. If
+                // one OpenSubKey throws, the remaining assignments are skipped, those fields stay
                 // null, and their buttons end up disabled.
-                this._regKeyword2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\Word\InstallRoot", true);
+                this._regKeyword2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\Word\InstallRoot");
                 // Add-in keys live under HKCU without a version segment. They are read only once,
                 // at Load. Later clicks check IsAddinInstalled instead.
                 this._regKeyaddinword2003 = AddInManagerUtility.RegKeyhkcu.OpenSubKey(@"SOFTWARE\Microsoft\Office\Word\Addins\WordAddIn2003", true);
 
-                this._regKeyexcel2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\Excel\InstallRoot", true);
+                this._regKeyexcel2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\Excel\InstallRoot");
                 this._regKeyaddinexcel2003 = AddInManagerUtility.RegKeyhkcu.OpenSubKey(@"SOFTWARE\Microsoft\Office\Excel\Addins\ExcelAddIn2003", true);
 
-                this._regKeypowerpoint2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\PowerPoint\InstallRoot", true);
+                this._regKeypowerpoint2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\PowerPoint\InstallRoot");
                 this._regKeyaddinpowerpoint2003 = AddInManagerUtility.RegKeyhkcu.OpenSubKey(@"SOFTWARE\Microsoft\Office\PowerPoint\Addins\PowerPointAddIn2003", true);
 
-                this._regKeyoutlook2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\Outlook\InstallRoot", true);
+                this._regKeyoutlook2003 = AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\11.0\Outlook\InstallRoot");
                 this._regKeyaddinoutlook2003 = AddInManagerUtility.RegKeyhkcu.OpenSubKey(@"SOFTWARE\Microsoft\Office\Outlook\Addins\OutlookAddin2003", true);
             }
             catch (Exception e)
@@ -517,6 +518,9 @@ namespace AddInManager
                 }
                 // Hiding and then showing again makes the icon visible before ShowBalloonTip,
                 // whatever state the last click left it in.
+                // Without an icon the shell shows neither the tray icon nor its balloon.
+                if (_notifyIcon1.Icon == null)
+                    _notifyIcon1.Icon = new Icon(OfficeConst.LogoIcon);
                 _notifyIcon1.Visible = false;
                 _notifyIcon1.Visible = true;
                 // 800 is the balloon timeout in milliseconds. The shell may apply its own minimum
@@ -626,14 +630,20 @@ namespace AddInManager
 
         #region Dispose
         /// <summary>
-        /// Disposes only the designer container, which holds no components in InitializeComponent
-        /// here.
+        /// Disposes the designer container, which holds no components in InitializeComponent
+        /// here, the notify icon and the registry keys opened by GetRegistryKeys.
         /// </summary>
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            if (disposing)
+            {
+                _notifyIcon1?.Dispose();
+                foreach (RegistryKey key in new[] { _regKeyword2003, _regKeyexcel2003, _regKeypowerpoint2003, _regKeyoutlook2003, _regKeyaddinword2003, _regKeyaddinexcel2003, _regKeyaddinpowerpoint2003, _regKeyaddinoutlook2003 })
+                    key?.Close();
             }
             base.Dispose(disposing);
         }

@@ -361,7 +361,7 @@ namespace ExplorerAddIn
             }
             finally
             {
-                Cursor.Current = Cursors.WaitCursor;
+                Cursor.Current = Cursors.Default;
             }
         }
 

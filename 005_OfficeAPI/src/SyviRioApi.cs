@@ -608,9 +608,10 @@ namespace OfficeAPI
                 // fromCache = false always rebuilds it, from the portal or from the cache files.
                 if (wfs == null || !fromCache)
                 {
-                    // Servers whose stripped version is 6114 or higher get the V3 filing category
-                    // calls; older servers get the V2 document type calls.
-                    if (_version >= 6114)
+                    // Servers from version 6.1.1.4 on get the V3 filing category calls; older
+                    // servers get the V2 document type calls. Each part of the version takes two
+                    // digits of _version, so 6.1.1.4 is 6010104.
+                    if (_version >= 6010104)
                         wfs = GetWorflowsV3(fromCache);
                     else
                         wfs = GetWorflowsV2(fromCache);
@@ -901,7 +902,7 @@ namespace OfficeAPI
                         GetProxy(obpSettings), obpSettings.TimeOutAuthentification, null, obpSettings.HttpWebRequestKeepAlive
                         , false, false
                     )));
-                _version = int.Parse(pluginListGet.Version.app.version.Replace(".", ""));
+                _version = pluginListGet.Version.app.version.Split('.').Concat(new[] { "0", "0", "0" }).Take(4).Aggregate(0, (number, part) => number * 100 + int.Parse(part));
                 // The raw response is split on the word "plugins", and only the text after its
                 // first occurrence is searched for the plugin name. This is a plain substring
                 // test, so a plugin whose name is contained in another plugin's name also counts
@@ -925,7 +926,7 @@ namespace OfficeAPI
                 {
                     LogFileManager.Debug($"GetVersion11 : {ObSetting.DbUser} {ObSetting.DbAdress}", typeof(SyviRioApi));
                     ObResponseVersion pluginListGet = WSRestV2Facade.Version(new ObRequestVersion(SyviRioApi.ObWsRequest(false)));
-                    _version = int.Parse(pluginListGet.Version.app.version.Replace(".", ""));
+                    _version = pluginListGet.Version.app.version.Split('.').Concat(new[] { "0", "0", "0" }).Take(4).Aggregate(0, (number, part) => number * 100 + int.Parse(part));
 
                 }
             }
@@ -1259,8 +1260,9 @@ namespace OfficeAPI
             int index = 1;
             try
             {
-                // Here the suffix advances for every attachment, not only the selected ones.
-                foreach (PJ pj in currentMail.PieceJointe)
+                // As in SendPjs, only the selected attachments are marked, and the suffix advances
+                // for them alone.
+                foreach (PJ pj in currentMail.PieceJointe.Where(p => p.pjChecked))
                 {
                     HistoryItem history = new HistoryItem
                     {

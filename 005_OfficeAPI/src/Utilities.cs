@@ -171,13 +171,14 @@ namespace OfficeAPI
 
         public static byte[] GetFileBytes(string Fichier)
         {
-            // FileMode.Open alone asks for read-write access, so a read-only file, or one another
-            // process holds for writing, makes this throw. The int cast limits this to files under
-            // 2 GB.
-            Stream fs = new FileStream(Fichier, FileMode.Open);
+            // Read access, sharing writes, so a read-only file, or one another process holds for
+            // writing, can be read. The int cast limits this to files under 2 GB.
+            using (Stream fs = new FileStream(Fichier, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
+            {
             byte[] b = new BinaryReader(fs).ReadBytes((int)fs.Length);
             fs.Close();
             return b;
+            }
         }
 
         public static bool IsPortalConfigured(ref SyviRioPortalSetting obpSettings)
@@ -924,13 +925,12 @@ namespace OfficeAPI
             try
             {
 
-                // SentOn is split by position on its string form. The first 10 characters are
-                // taken as the date and the text from index 11 as the time, with '/' and ':'
-                // turned into '-'. A shorter string throws before any index is added.
+                // SentOn's short date and long time, the two parts of its string form, with '/'
+                // and ':' turned into '-'.
                 var oParam = new string[]{mail.SenderName
                                                         ,mail.To
-                                                        ,mail.SentOn.ToString().Substring(0,10).Replace("/","-")
-                                                        ,mail.SentOn.ToString().Substring(11).Replace(":","-")
+                                                        ,mail.SentOn.ToString("d").Replace("/","-")
+                                                        ,mail.SentOn.ToString("T").Replace(":","-")
                                                         };
                 Index idx = new Index();
                 idx.Name = OPISettings.get("INDEX_FROM");

@@ -26,10 +26,12 @@ namespace OfficeManagerMigration
         public static void Main(string[] args)
         {
 
-            Console.Title = "";
+            // A title no other window has, so the window found is this console.
+            string title = Guid.NewGuid().ToString();
+            Console.Title = title;
 
             // Get handle of console.
-            IntPtr winHandle = FindWindow(null, "");
+            IntPtr winHandle = FindWindow(null, title);
 
             // Hide.
             if (winHandle != IntPtr.Zero)
@@ -67,6 +69,7 @@ namespace OfficeManagerMigration
                 {
 
                     var dbPasswordChanged = false;
+                    var apiKeyChanged = false;
                     var proxyPasswordChanged = false;
 
                     var dMSPortalSettingsArray = ObjectXMLSerializer<SyviRioPortalSetting>.Load(configUserFileName);
@@ -84,6 +87,7 @@ namespace OfficeManagerMigration
                     if (!string.IsNullOrEmpty(dMSPortalSettingsArray.DbApiKey)
                         && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dMSPortalSettingsArray.DbApiKey)))
                     {
+                        apiKeyChanged = true;
                         dMSPortalSettingsArray.DbApiKey = EncryptionDecryption.EncryptString(dMSPortalSettingsArray.DbApiKey);
                     }
 
@@ -93,9 +97,9 @@ namespace OfficeManagerMigration
                         dMSPortalSettingsArray.ProxyPassword = EncryptionDecryption.EncryptString(dMSPortalSettingsArray.ProxyPassword);
                     }
 
-                    // The file is written back only when the database or proxy password was
-                    // encrypted here.
-                    if (dbPasswordChanged || proxyPasswordChanged)
+                    // The file is written back only when the database password, API key or proxy
+                    // password was encrypted here.
+                    if (dbPasswordChanged || apiKeyChanged || proxyPasswordChanged)
                         ObjectXMLSerializer<SyviRioPortalSetting>.Save(dMSPortalSettingsArray, configUserFileName);
                 }
             }
@@ -128,9 +132,10 @@ namespace OfficeManagerMigration
                 if (oldDirectory.Exists)
                 {
                     // Empties the folder first, because the non-recursive Directory.Delete below
-                    // throws on a folder that still has content.
+                    // throws on a folder that still has content. A subfolder still holding an old
+                    // settings file that failed to migrate is kept, so the next run tries again.
                     oldDirectory.GetFiles().ToList().ForEach(f => f.Delete());
-                    oldDirectory.GetDirectories().ToList().ForEach(d => d.Delete(true));
+                    oldDirectory.GetDirectories().Where(d => !File.Exists(Path.Combine(d.FullName, OPISettings.get("DMSV4_SETTING_FILE")))).ToList().ForEach(d => d.Delete(true));
                 }
 
                 if (Directory.Exists(oldConfigurationPath))

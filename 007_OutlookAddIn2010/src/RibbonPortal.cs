@@ -163,6 +163,7 @@ namespace OutlookAddIn2010
 								// open and Cursor.Current is reset in finally.
 								wff.Show();
 							}
+							waitForm.Dispose();
 						}
                     }
                 }

@@ -27,6 +27,10 @@ namespace OutlookAddIn2010
         internal static System.Threading.Thread SendToDmsThread;
         internal static Queue mailQueue;
         internal static Queue mailReadyToArchiveQueue;
+        /// <summary>
+        /// True while a thread works through mailQueue, or mailReadyToArchiveQueue; see StartNeeded.
+        /// </summary>
+        private static bool _creatingFiles, _sendingToDms;
 
         /// <summary>
         /// The folders whose moves are watched; holding them keeps their events alive.

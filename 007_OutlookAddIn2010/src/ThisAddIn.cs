@@ -12,6 +12,7 @@ namespace OutlookAddIn2010
 	using System.Diagnostics;
 	using System.Collections;
 	using System.Collections.Generic;
+	using System.Linq;
 	using System.Runtime.InteropServices;
 	using System.Security.Permissions;
 	using Microsoft.CSharp;
@@ -122,11 +123,11 @@ namespace OutlookAddIn2010
 		{
 			try
 			{
+                _mails = new List<MailItem>();
 				if (Application.ActiveExplorer().Selection.Count > 0)
 				{
 					IEnumerator items = Application.ActiveExplorer().Selection.GetEnumerator();
                     Cursor.Current = Cursors.WaitCursor;
-                    _mails = new List<MailItem>();
 					while (items.MoveNext())
 					{
 						if (items.Current is MailItem)
@@ -224,13 +225,40 @@ namespace OutlookAddIn2010
             CreateFilesFromMailItemThread = new System.Threading.Thread(delegate() { CreateFilesFromMailItemFn();  });
             SendToDmsThread = new System.Threading.Thread(delegate() { SendToPortalCallbackFn(); });
         }
+        /// <summary>
+        /// Taken under the queue's lock, as the consumer's Pending: true when no thread is working
+        /// through the queue, even one that has just found it empty and is still ending, so a new
+        /// one must start.
+        /// </summary>
+        private static bool StartNeeded(Queue queue, ref bool running)
+        {
+            lock (queue.SyncRoot)
+            {
+                bool start = !running;
+                running = true;
+                return start;
+            }
+        }
+        /// <summary>
+        /// The consumer's loop test: once it finds the queue empty, the next item starts a new
+        /// thread.
+        /// </summary>
+        private static bool Pending(Queue queue, ref bool running)
+        {
+            lock (queue.SyncRoot)
+            {
+                running = queue.Count > 0;
+                return running;
+            }
+        }
         public static void CreateMailFilesCallbackFn()
         {
-            if (CreateFilesFromMailItemThread.ThreadState == System.Threading.ThreadState.Unstarted)
+            bool start = StartNeeded(mailQueue, ref _creatingFiles);
+            if (start && CreateFilesFromMailItemThread.ThreadState == System.Threading.ThreadState.Unstarted)
             {
                 CreateFilesFromMailItemThread.Start();
             }
-            else if (CreateFilesFromMailItemThread.ThreadState == System.Threading.ThreadState.Stopped)
+            else if (start)
             {
                 CreateFilesFromMailItemThread = new System.Threading.Thread(delegate() { CreateFilesFromMailItemFn(); });
                 CreateFilesFromMailItemThread.Start();
@@ -241,7 +269,7 @@ namespace OutlookAddIn2010
             try
             {
 
-                while (mailQueue.Count > 0)
+                while (Pending(mailQueue, ref _creatingFiles))
                 {
                     UploadMailData umdTemp = mailQueue.Dequeue() as UploadMailData;
                     try
@@ -269,11 +297,12 @@ namespace OutlookAddIn2010
                     mailReadyToArchiveQueue.Enqueue(umdTemp);
 
 
-                    if (SendToDmsThread.ThreadState == System.Threading.ThreadState.Unstarted)
+                    bool start = StartNeeded(mailReadyToArchiveQueue, ref _sendingToDms);
+                    if (start && SendToDmsThread.ThreadState == System.Threading.ThreadState.Unstarted)
                     {
                         SendToDmsThread.Start();
                     }
-                    else if (SendToDmsThread.ThreadState == System.Threading.ThreadState.Stopped)
+                    else if (start)
                     {
                         SendToDmsThread = new System.Threading.Thread(delegate() { SendToPortalCallbackFn(); });
                         SendToDmsThread.Start();
@@ -284,6 +313,8 @@ namespace OutlookAddIn2010
             catch (Exception ex)
             {
                 LogFileManager.Error("", typeof(ThisAddIn), ex);
+                // This thread ends here, so the next batch starts a new one.
+                lock (mailQueue.SyncRoot) _creatingFiles = false;
             }
 
         }
@@ -296,7 +327,7 @@ namespace OutlookAddIn2010
             try
             {
 
-                while (mailReadyToArchiveQueue.Count > 0)
+                while (Pending(mailReadyToArchiveQueue, ref _sendingToDms))
                 {
                     UploadMailData umdTemp = mailReadyToArchiveQueue.Dequeue() as UploadMailData;
                     frmWorkFlow WorkFlow = umdTemp.Mywindow as frmWorkFlow;
@@ -313,6 +344,7 @@ namespace OutlookAddIn2010
             catch (Exception ex)
             {
                 LogFileManager.Error("",typeof(ThisAddIn), ex);
+                lock (mailReadyToArchiveQueue.SyncRoot) _sendingToDms = false;
             }
 
         }
@@ -392,7 +424,7 @@ namespace OutlookAddIn2010
 			try
 			{
                 if (MyMasterFolder == null) { return; }
-				foreach (Folder childFolder in MyMasterFolder.Folders)
+				foreach (Folder childFolder in MyMasterFolder.Folders.Cast<Folder>().ToList())
 				{
 					if (childFolder.Name.ToLower() == _dmsRootFolder.ToLower() || childFolder.Name.ToLower() == oldDmsFolder.ToLower())
 					{
@@ -403,7 +435,7 @@ namespace OutlookAddIn2010
 					}
 
 
-					foreach (Folder subChildFolder in childFolder.Folders)
+					foreach (Folder subChildFolder in childFolder.Folders.Cast<Folder>().ToList())
 					{
 						if (subChildFolder.Name.ToLower().StartsWith(_dmsRootFolder.ToLower()) || subChildFolder.Name.ToLower().StartsWith(oldDmsFolder.ToLower()))
 						{
@@ -472,7 +504,7 @@ namespace OutlookAddIn2010
                     DeleteOutlookFolder(folder1);
                 }
                 LogFileManager.Info("_myDeletedItemsFolder.Folders count: " + _myDeletedItemsFolder.Folders.Count, this.GetType(), null);
-                foreach (Folder folder2 in _myDeletedItemsFolder.Folders)
+                foreach (Folder folder2 in _myDeletedItemsFolder.Folders.Cast<Folder>().ToList())
                 {
                     if (folder2.Name.ToLower().Contains(_dmsRootFolder.ToLower()) || folder2.Name.ToLower().Contains(oldDmsFolder.ToLower()))
                     {
@@ -559,7 +591,7 @@ namespace OutlookAddIn2010
 				LogFileManager.Debug("Number of SubFoldersFromSyviRioDMS " + SubFoldersFromSyviRioDMS.Count  , this.GetType(), null);
 
 				LogFileManager.Debug("Synchronise local list % DMS (1)", this.GetType(), null);
-				foreach (Folder subFolder in rootfolder.Folders)
+				foreach (Folder subFolder in rootfolder.Folders.Cast<Folder>().ToList())
 				{
 					Cursor.Current = Cursors.WaitCursor;
 					System.Windows.Forms.Application.DoEvents();
@@ -926,8 +958,9 @@ namespace OutlookAddIn2010
         {
             ObpSettings = new SyviRioPortalSetting();
             registeredFolders = new List<Folder>();
-            mailQueue = new Queue();
-            mailReadyToArchiveQueue = new Queue();
+            // The form's thread enqueues while the filing threads dequeue.
+            mailQueue = Queue.Synchronized(new Queue());
+            mailReadyToArchiveQueue = Queue.Synchronized(new Queue());
             _errorMessages = null;
         }
     }

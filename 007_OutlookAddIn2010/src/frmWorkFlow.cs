@@ -1265,7 +1265,10 @@ namespace OutlookAddIn2010
                     frmWait.ShowDialog();
                     if (frmWait.PortalSynchro)
                     {
-                        AffectDataSourceToCmbTypDocs(frmWait.Workflows);
+                        // In drag-and-drop mode the manual rules are kept, as LoadWorkflows does.
+                        if (_dragDropMails)
+                            _wfManual = SyviRioApi.GetManualWorklows(frmWait.Workflows);
+                        AffectDataSourceToCmbTypDocs(_dragDropMails ? _wfManual : frmWait.Workflows);
                     }
                 }
             }

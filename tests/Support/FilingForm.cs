@@ -19,7 +19,7 @@ namespace Tests
 
         public static Control Index(Form form, string name)
         {
-            return Dialogs.Find<Panel>(form, "pnlIndexes").Controls.Cast<Control>().Single(c => Equals(c.Tag, name) || c.Name.Contains("_" + name + "_"));
+            return Dialogs.Find<Panel>(form, "pnlIndexes").Controls.Cast<Control>().Single(c => !(c is Button) && (Equals(c.Tag, name) || c.Name.Contains("_" + name + "_")));
         }
 
         /// <summary>

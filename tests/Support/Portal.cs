@@ -26,7 +26,8 @@ namespace Tests
             DataFolder = Path.Combine(TestEnvironment.Root, "portal-" + Guid.NewGuid().ToString("N"));
             Server = new PortalServer.Server(Port, DataFolder, Path.Combine(TestEnvironment.TestData, "seed.json"));
             Server.Start();
-            // The programs run against it start fresh: no rules loaded, nothing cached.
+            // The programs run against it start fresh: no version or rules loaded, nothing cached.
+            OfficeAPI.SyviRioApi._version = -1;
             ForgetLoadedRules();
             Utilities.DeleteDirectory(OfficeConst.PortalDataFolder);
         }

@@ -138,9 +138,9 @@ namespace PortalConfiguration
                 {
                     if (SyviRioApi.CheckAVailablePlugin("DOM", _oObpSetting))
                     {
-                        // The version is compared as a plain number. 692 matches the "6.9.2" shown
-                        // in the message.
-                        if (SyviRioApi._version >= 692)
+                        // Each part of the version takes two digits of _version: 6090200 is the
+                        // "6.9.2" shown in the message.
+                        if (SyviRioApi._version >= 6090200)
                         {
                             SavePortalConfiguration();
                         }
@@ -165,10 +165,10 @@ namespace PortalConfiguration
                 {
 
                     // When the check fails, the settings are still written, but with the key and
-                    // password blanked.
+                    // password blanked, and the proxy password encrypted.
                     _oObpSetting.DbApiKey = string.Empty;
                     _oObpSetting.DbPwd = string.Empty;
-                    ObjectXMLSerializer<SyviRioPortalSetting>.Save(_oObpSetting, filepath);
+                    SaveObpSetting();
                     LoadConfiguration = false;
 
                 }
@@ -241,6 +241,8 @@ namespace PortalConfiguration
             {
 
                 LogFileManager.Error("", this.GetType(), ex);
+                // A save that failed reaches cmdValider_Click, which keeps the form open.
+                throw;
             }
         }
 
@@ -411,6 +413,7 @@ namespace PortalConfiguration
             {
 
                 LogFileManager.Error("", this.GetType(), ex);
+                throw;
             }
         }
 
@@ -751,12 +754,12 @@ namespace PortalConfiguration
 
                 if (txtDBIp.Text.ToLower().Contains(OfficeConst.HttpUrl.ToLower()))
                 {
-                    txtDBIp.Text = txtDBIp.Text.Replace(OfficeConst.HttpUrl, string.Empty);
+                    txtDBIp.Text = System.Text.RegularExpressions.Regex.Replace(txtDBIp.Text, System.Text.RegularExpressions.Regex.Escape(OfficeConst.HttpUrl), string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
 
                 }
                 else if (txtDBIp.Text.ToLower().Contains(OfficeConst.HttpsUrl.ToLower()))
                 {
-                    txtDBIp.Text = txtDBIp.Text.Replace(OfficeConst.HttpsUrl, string.Empty);
+                    txtDBIp.Text = System.Text.RegularExpressions.Regex.Replace(txtDBIp.Text, System.Text.RegularExpressions.Regex.Escape(OfficeConst.HttpsUrl), string.Empty, System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                 }
 
                 // A trailing slash is dropped only when there is no colon: "server/" becomes
