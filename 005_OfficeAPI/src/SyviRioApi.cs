@@ -902,7 +902,7 @@ namespace OfficeAPI
                         GetProxy(obpSettings), obpSettings.TimeOutAuthentification, null, obpSettings.HttpWebRequestKeepAlive
                         , false, false
                     )));
-                _version = pluginListGet.Version.app.version.Split('.').Concat(new[] { "0", "0", "0" }).Take(4).Aggregate(0, (number, part) => number * 100 + int.Parse(part));
+                _version = VersionNumber(pluginListGet.Version.app.version);
                 // The raw response is split on the word "plugins", and only the text after its
                 // first occurrence is searched for the plugin name. This is a plain substring
                 // test, so a plugin whose name is contained in another plugin's name also counts
@@ -917,6 +917,16 @@ namespace OfficeAPI
             return isPresent;
         }
 
+        /// <summary>
+        /// The server version as a number that compares in version order: each of four parts
+        /// takes two digits, missing parts count as 0, so "6.1.1.4" is 6010104 and "7.0" is
+        /// 7000000. A part that is not a number throws.
+        /// </summary>
+        private static int VersionNumber(string version)
+        {
+            return version.Split('.').Concat(new[] { "0", "0", "0" }).Take(4).Aggregate(0, (number, part) => number * 100 + int.Parse(part));
+        }
+
         private static int GetVersion()
         {
             try
@@ -926,7 +936,7 @@ namespace OfficeAPI
                 {
                     LogFileManager.Debug($"GetVersion11 : {ObSetting.DbUser} {ObSetting.DbAdress}", typeof(SyviRioApi));
                     ObResponseVersion pluginListGet = WSRestV2Facade.Version(new ObRequestVersion(SyviRioApi.ObWsRequest(false)));
-                    _version = pluginListGet.Version.app.version.Split('.').Concat(new[] { "0", "0", "0" }).Take(4).Aggregate(0, (number, part) => number * 100 + int.Parse(part));
+                    _version = VersionNumber(pluginListGet.Version.app.version);
 
                 }
             }
