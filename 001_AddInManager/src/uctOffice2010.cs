@@ -143,10 +143,10 @@ namespace AddInManager
         {
             try
             {
-                installWordAddin2010.Text = I18n.@_("lblBtnInstall");
-                installExcelAddin2010.Text = I18n.@_("lblBtnInstall");
-                installPowerPointAddin2010.Text = I18n.@_("lblBtnInstall");
-                installOutlookAddin2010.Text = I18n.@_("lblBtnInstall");
+                installWordAddin2010.Text = I18n._("lblBtnInstall");
+                installExcelAddin2010.Text = I18n._("lblBtnInstall");
+                installPowerPointAddin2010.Text = I18n._("lblBtnInstall");
+                installOutlookAddin2010.Text = I18n._("lblBtnInstall");
 
                 // For an unknown version the designer texts, which name Office 2010, stay in
                 // place.
@@ -296,7 +296,7 @@ namespace AddInManager
                 {
                     // Registered: the button switches to uninstall mode. The text is changed only
                     // here; in the else branch it keeps the install text set by Traduction.
-                    installWordAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installWordAddin2010.Text = I18n._("lblBtnUnInstall");
                     installWordAddin2010.Tag = "false";
                     installWordAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
@@ -311,7 +311,7 @@ namespace AddInManager
                     Utils.BackgroundImageBtnNotAvailable(installExcelAddin2010);
                 else if ((_regKeyaddinexcel2010 != null) && installExcelAddin2010.Enabled)
                 {
-                    installExcelAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installExcelAddin2010.Text = I18n._("lblBtnUnInstall");
                     installExcelAddin2010.Tag = "false";
                     installExcelAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
@@ -326,7 +326,7 @@ namespace AddInManager
                     Utils.BackgroundImageBtnNotAvailable(installPowerPointAddin2010);
                 else if ((_regKeyaddinpowerpoint2010 != null) && installPowerPointAddin2010.Enabled)
                 {
-                    installPowerPointAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installPowerPointAddin2010.Text = I18n._("lblBtnUnInstall");
                     installPowerPointAddin2010.Tag = "false";
                     installPowerPointAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
@@ -341,7 +341,7 @@ namespace AddInManager
                     Utils.BackgroundImageBtnNotAvailable(installOutlookAddin2010);
                 else if ((_regKeyaddinoutlook2010 != null) && installOutlookAddin2010.Enabled)
                 {
-                    installOutlookAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installOutlookAddin2010.Text = I18n._("lblBtnUnInstall");
                     installOutlookAddin2010.Tag = "false";
                     installOutlookAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
@@ -389,7 +389,7 @@ namespace AddInManager
                 // Check if then Word process is running or not
                 if (AddInManagerUtility.IsProcessRunning("WINWORD"))
                 {
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.CloseWordFirst"), true);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.CloseWordFirst"), true);
                     // Returning here still runs the finally block, so the button is re-read from
                     // the registry and, outside install-all mode, the host still gets its end
                     // notification.
@@ -407,14 +407,14 @@ namespace AddInManager
                         // In install-all mode the host is not notified here, at the start, nor in
                         // the finally block, at the end. The version fills the {0} slot of the
                         // localized text, for example 2013.
-                        AddinInstall(this, e, string.Format(I18n.@_("InstallingAddinWord"), _officeVersion), true);
+                        AddinInstall(this, e, string.Format(I18n._("InstallingAddinWord"), _officeVersion), true);
                         // This blocks until no installer window remains (see InstallAddinQuiet).
                         InstallAddinQuiet(AddInManagerUtility.Wordaddin2010Installer);
                     }
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Wordaddin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.AddinUnInstalled"), false);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -429,14 +429,14 @@ namespace AddInManager
                     // registry key fields, which are never refreshed after the constructor. Both
                     // branches set the text, so the button is correct whichever way the action
                     // went, or if it threw.
-                    installWordAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installWordAddin2010.Text = I18n._("lblBtnUnInstall");
                     installWordAddin2010.Tag = "false";
                     installWordAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
                 // else Word add-in not installed
                 else
                 {
-                    installWordAddin2010.Text = I18n.@_("lblBtnInstall");
+                    installWordAddin2010.Text = I18n._("lblBtnInstall");
                     installWordAddin2010.Tag = "true";
                     installWordAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnNotInstalledNormal);
                 }
@@ -458,7 +458,7 @@ namespace AddInManager
                 // or uninstall depending on the Tag, then re-read the state in finally.
                 if (AddInManagerUtility.IsProcessRunning("EXCEL"))
                 {
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.CloseExcelFirst"), true);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.CloseExcelFirst"), true);
                     return;
                 }
                 // If the button is on «File Install» mode
@@ -469,13 +469,13 @@ namespace AddInManager
                         InstallAddinQuiet(AddInManagerUtility.Exceladdin2010Installer);
                     else
                     {
-                        AddinInstall(this, e, string.Format(I18n.@_("InstallingAddinExcel"), _officeVersion), true);
+                        AddinInstall(this, e, string.Format(I18n._("InstallingAddinExcel"), _officeVersion), true);
                         InstallAddinQuiet(AddInManagerUtility.Exceladdin2010Installer);
                     }
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Exceladdin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.AddinUnInstalled"), false);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -486,14 +486,14 @@ namespace AddInManager
                 // If Excel add-in installed
                 if (AddInManagerUtility.IsAddin2010Installed("Plug-In for Excel", "Excel"))
                 {
-                    installExcelAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installExcelAddin2010.Text = I18n._("lblBtnUnInstall");
                     installExcelAddin2010.Tag = "false";
                     installExcelAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
                 // else Excel add-in not installed
                 else
                 {
-                    installExcelAddin2010.Text = I18n.@_("lblBtnInstall");
+                    installExcelAddin2010.Text = I18n._("lblBtnInstall");
                     installExcelAddin2010.Tag = "true";
                     installExcelAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnNotInstalledNormal);
                 }
@@ -513,7 +513,7 @@ namespace AddInManager
             {
                 if (AddInManagerUtility.IsProcessRunning("POWERPNT"))
                 {
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.ClosePowerPointFirst"), true);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.ClosePowerPointFirst"), true);
                     return;
                 }
                 // If the button is on «File Install» mode
@@ -524,13 +524,13 @@ namespace AddInManager
                         InstallAddinQuiet(AddInManagerUtility.Powerpointaddin2010Installer);
                     else
                     {
-                        AddinInstall(this, e, string.Format(I18n.@_("InstallingAddinPowerPoint"), _officeVersion), true);
+                        AddinInstall(this, e, string.Format(I18n._("InstallingAddinPowerPoint"), _officeVersion), true);
                         InstallAddinQuiet(AddInManagerUtility.Powerpointaddin2010Installer);
                     }
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Powerpointaddin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.AddinUnInstalled"), false);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -541,14 +541,14 @@ namespace AddInManager
                 // If PPoint add-in installed
                 if (AddInManagerUtility.IsAddin2010Installed("Plug-In for PowerPoint", "PowerPoint"))
                 {
-                    installPowerPointAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installPowerPointAddin2010.Text = I18n._("lblBtnUnInstall");
                     installPowerPointAddin2010.Tag = "false";
                     installPowerPointAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
                 // else PPoint add-in not installed
                 else
                 {
-                    installPowerPointAddin2010.Text = I18n.@_("lblBtnInstall");
+                    installPowerPointAddin2010.Text = I18n._("lblBtnInstall");
                     installPowerPointAddin2010.Tag = "true";
                     installPowerPointAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnNotInstalledNormal);
                 }
@@ -568,7 +568,7 @@ namespace AddInManager
             {
                 if (AddInManagerUtility.IsProcessRunning("OUTLOOK"))
                 {
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.CloseOutlookFirst"), true);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.CloseOutlookFirst"), true);
                     return;
                 }
                 // If the button is on «File Install» mode
@@ -579,13 +579,13 @@ namespace AddInManager
                         InstallAddinQuiet(AddInManagerUtility.Outlookaddin2010Installer);
                     else
                     {
-                        AddinInstall(this, e, string.Format(I18n.@_("InstallingAddinOutlook"), _officeVersion), true);
+                        AddinInstall(this, e, string.Format(I18n._("InstallingAddinOutlook"), _officeVersion), true);
                         InstallAddinQuiet(AddInManagerUtility.Outlookaddin2010Installer);
                     }
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Outlookaddin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n.@_("AddinManager.msg.AddinUnInstalled"), false);
+                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -596,14 +596,14 @@ namespace AddInManager
                 // If Outlook add-in installed
                 if (AddInManagerUtility.IsAddin2010Installed("Plug-In for Outlook", "Outlook"))
                 {
-                    installOutlookAddin2010.Text = I18n.@_("lblBtnUnInstall");
+                    installOutlookAddin2010.Text = I18n._("lblBtnUnInstall");
                     installOutlookAddin2010.Tag = "false";
                     installOutlookAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnInstallNormal);
                 }
                 // else Outlook add-in not installed
                 else
                 {
-                    installOutlookAddin2010.Text = I18n.@_("lblBtnInstall");
+                    installOutlookAddin2010.Text = I18n._("lblBtnInstall");
                     installOutlookAddin2010.Tag = "true";
                     installOutlookAddin2010.BackgroundImage = Image.FromFile(OfficeConst.BtnNotInstalledNormal);
                 }
