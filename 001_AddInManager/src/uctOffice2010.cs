@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 using OfficeAPI;
 using OPI;
-using Utils = OfficeAPI.Utilities;
 
 namespace AddInManager
 {
@@ -291,7 +290,7 @@ namespace AddInManager
             {
                 // Word 2010 Add-in
                 if (!installWordAddin2010.Enabled)
-                    Utils.BackgroundImageBtnNotAvailable(installWordAddin2010);
+                    Utilities.BackgroundImageBtnNotAvailable(installWordAddin2010);
                 else if ((_regKeyaddinword2010 != null) && installWordAddin2010.Enabled)
                 {
                     // Registered: the button switches to uninstall mode. The text is changed only
@@ -308,7 +307,7 @@ namespace AddInManager
 
                 // Excel 2010 Add-in
                 if (!installExcelAddin2010.Enabled)
-                    Utils.BackgroundImageBtnNotAvailable(installExcelAddin2010);
+                    Utilities.BackgroundImageBtnNotAvailable(installExcelAddin2010);
                 else if ((_regKeyaddinexcel2010 != null) && installExcelAddin2010.Enabled)
                 {
                     installExcelAddin2010.Text = I18n._("lblBtnUnInstall");
@@ -323,7 +322,7 @@ namespace AddInManager
 
                 // PowerPoint 2010 Add-in
                 if (!installPowerPointAddin2010.Enabled)
-                    Utils.BackgroundImageBtnNotAvailable(installPowerPointAddin2010);
+                    Utilities.BackgroundImageBtnNotAvailable(installPowerPointAddin2010);
                 else if ((_regKeyaddinpowerpoint2010 != null) && installPowerPointAddin2010.Enabled)
                 {
                     installPowerPointAddin2010.Text = I18n._("lblBtnUnInstall");
@@ -338,7 +337,7 @@ namespace AddInManager
 
                 // Outlook 2010 Add-in
                 if (!installOutlookAddin2010.Enabled)
-                    Utils.BackgroundImageBtnNotAvailable(installOutlookAddin2010);
+                    Utilities.BackgroundImageBtnNotAvailable(installOutlookAddin2010);
                 else if ((_regKeyaddinoutlook2010 != null) && installOutlookAddin2010.Enabled)
                 {
                     installOutlookAddin2010.Text = I18n._("lblBtnUnInstall");
@@ -389,7 +388,7 @@ namespace AddInManager
                 // Check if then Word process is running or not
                 if (AddInManagerUtility.IsProcessRunning("WINWORD"))
                 {
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.CloseWordFirst"), true);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseWordFirst"), true);
                     // Returning here still runs the finally block, so the button is re-read from
                     // the registry and, outside install-all mode, the host still gets its end
                     // notification.
@@ -414,7 +413,7 @@ namespace AddInManager
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Wordaddin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -458,7 +457,7 @@ namespace AddInManager
                 // or uninstall depending on the Tag, then re-read the state in finally.
                 if (AddInManagerUtility.IsProcessRunning("EXCEL"))
                 {
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.CloseExcelFirst"), true);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseExcelFirst"), true);
                     return;
                 }
                 // If the button is on «File Install» mode
@@ -475,7 +474,7 @@ namespace AddInManager
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Exceladdin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -513,7 +512,7 @@ namespace AddInManager
             {
                 if (AddInManagerUtility.IsProcessRunning("POWERPNT"))
                 {
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.ClosePowerPointFirst"), true);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.ClosePowerPointFirst"), true);
                     return;
                 }
                 // If the button is on «File Install» mode
@@ -530,7 +529,7 @@ namespace AddInManager
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Powerpointaddin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
@@ -568,7 +567,7 @@ namespace AddInManager
             {
                 if (AddInManagerUtility.IsProcessRunning("OUTLOOK"))
                 {
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.CloseOutlookFirst"), true);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseOutlookFirst"), true);
                     return;
                 }
                 // If the button is on «File Install» mode
@@ -585,7 +584,7 @@ namespace AddInManager
                 }
                 // If the button is on «File Uninstall» mode
                 else if (AddInManagerUtility.ExecuteProcess("msiexec", "/uninstall \"" + AddInManagerUtility.Outlookaddin2010Installer + "\""))
-                    Utils.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
+                    Utilities.ShowInfoBull(I18n._("AddinManager.msg.AddinUnInstalled"), false);
             }
             catch (Exception ex)
             {
