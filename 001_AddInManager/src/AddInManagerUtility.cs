@@ -41,15 +41,15 @@ namespace AddInManager
         public static string Outlookaddin2003Installer = Application.StartupPath + @"\OutlookAddIn2003.msi";
 
         //Fichiers MSI Office 2007
-        private static string OfficeAddin32bit2007InstallerPath = Application.StartupPath + @"\msi\2007\";
+        private static string OfficeAddin32bit2007InstallerPath = Application.StartupPath + Msi2007Path;
         public static string Wordaddin2007Installer = OfficeAddin32bit2007InstallerPath + @"Plug-In for Word.msi";
         public static string Exceladdin2007Installer = OfficeAddin32bit2007InstallerPath + @"Plug-In for Excel.msi";
         public static string Powerpointaddin2007Installer = OfficeAddin32bit2007InstallerPath + @"Plug-In for PowerPoint.msi";
         public static string Outlookaddin2007Installer = OfficeAddin32bit2007InstallerPath + @"Plug-In for Outlook.msi";
 
         //Fichiers MSI Office 2010
-        private static string OfficeAddin32bit2010InstallerPath = Application.StartupPath + @"\msi\2010\X86\";
-        private static string OfficeAddin64bit2010InstallerPath = Application.StartupPath + @"\msi\2010\X64\";
+        private static string OfficeAddin32bit2010InstallerPath = Application.StartupPath + Msi2010X86Path;
+        private static string OfficeAddin64bit2010InstallerPath = Application.StartupPath + Msi2010X64Path;
         public static string Wordaddin2010Installer = OfficeAddin32bit2010InstallerPath + @"Plug-In for Word.msi";
         public static string Exceladdin2010Installer = OfficeAddin32bit2010InstallerPath + @"Plug-In for Excel.msi";
         public static string Powerpointaddin2010Installer = OfficeAddin32bit2010InstallerPath + @"Plug-In for PowerPoint.msi";

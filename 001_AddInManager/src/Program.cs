@@ -38,10 +38,10 @@ namespace AddInManager
                         I18n.init(OfficeAPI.Utilities.GetCultureFromRegkey("OfficeManager"), OPISettings.get("OFFICE_DEFAULT_LANG"), OfficeConst.RootFolder +
                            OPISettings.get("CONFIGURATION_FOLDER") + "\\" + OPISettings.get("I18N_FILE"));
 
-                        if (AddInManagerUtility.IsProcessRunning("WINWORD")
-                            || AddInManagerUtility.IsProcessRunning("EXCEL")
-                            || AddInManagerUtility.IsProcessRunning("POWERPNT")
-                            || AddInManagerUtility.IsProcessRunning("OUTLOOK"))
+                        if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Wordprocess)
+                            || AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Excelprocess)
+                            || AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Powerpointprocess)
+                            || AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Outlookprocess))
                              {
                                 // The message only asks the user to close the office programs; it
                                 // does not wait or re-check, so the uninstall continues straight

@@ -102,7 +102,7 @@ namespace AddInManager
             {
                 // The process name has no ".exe". While Word runs, nothing is executed, but the
                 // finally block still refreshes the button.
-                if (AddInManagerUtility.IsProcessRunning("WINWORD"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Wordprocess))
                 {
                     ShowInfoBull(OPI.I18n._("AddinManager.msg.CloseWordFirst"), true);
                 }
@@ -169,7 +169,7 @@ namespace AddInManager
             try
             {
                 // Same install/uninstall flow as the Word button, keyed on the EXCEL process.
-                if (AddInManagerUtility.IsProcessRunning("EXCEL"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Excelprocess))
                 {
                     ShowInfoBull(OPI.I18n._("AddinManager.msg.CloseExcelFirst"), true);
                 }
@@ -228,7 +228,7 @@ namespace AddInManager
             try
             {
                 // Same flow as the Word button; POWERPNT is the PowerPoint process name.
-                if (AddInManagerUtility.IsProcessRunning("POWERPNT"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Powerpointprocess))
                 {
                     ShowInfoBull(OPI.I18n._("AddinManager.msg.ClosePowerPointFirst"), true);
                 }
@@ -284,7 +284,7 @@ namespace AddInManager
             try
             {
                 // Same flow as the Word button, keyed on the OUTLOOK process.
-                if (AddInManagerUtility.IsProcessRunning("OUTLOOK"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Outlookprocess))
                 {
                     ShowInfoBull(OPI.I18n._("AddinManager.msg.CloseOutlookFirst"), true);
                 }

@@ -455,7 +455,7 @@ namespace AddInManager
                 // The return still runs the finally block, so the button is refreshed from the
                 // actual install state and, unless InstallAll is set, AddinInstall is raised with
                 // begin false even when nothing was run.
-                if (AddInManagerUtility.IsProcessRunning("WINWORD"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Wordprocess))
                 {
                     OfficeAPI.Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseWordFirst"), true);
                     return;
@@ -531,7 +531,7 @@ namespace AddInManager
             try
             {
                 // Same flow as the Word handler: the finally runs after this return as well.
-                if (AddInManagerUtility.IsProcessRunning("EXCEL"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Excelprocess))
                 {
                     OfficeAPI.Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseExcelFirst"), true);
                     return;
@@ -593,7 +593,7 @@ namespace AddInManager
             try
             {
                 // Same flow as the Word handler: the finally runs after this return as well.
-                if (AddInManagerUtility.IsProcessRunning("POWERPNT"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Powerpointprocess))
                 {
                     OfficeAPI.Utilities.ShowInfoBull(I18n._("AddinManager.msg.ClosePowerPointFirst"), true);
                     return;
@@ -655,7 +655,7 @@ namespace AddInManager
             try
             {
                 // Same flow as the Word handler: the finally runs after this return as well.
-                if (AddInManagerUtility.IsProcessRunning("OUTLOOK"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Outlookprocess))
                 {
                     OfficeAPI.Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseOutlookFirst"), true);
                     return;

@@ -386,7 +386,7 @@ namespace AddInManager
             try
             {
                 // Check if then Word process is running or not
-                if (AddInManagerUtility.IsProcessRunning("WINWORD"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Wordprocess))
                 {
                     Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseWordFirst"), true);
                     // Returning here still runs the finally block, so the button is re-read from
@@ -455,7 +455,7 @@ namespace AddInManager
             {
                 // Same flow as the Word handler: refuse while the application runs, then install
                 // or uninstall depending on the Tag, then re-read the state in finally.
-                if (AddInManagerUtility.IsProcessRunning("EXCEL"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Excelprocess))
                 {
                     Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseExcelFirst"), true);
                     return;
@@ -510,7 +510,7 @@ namespace AddInManager
         {
             try
             {
-                if (AddInManagerUtility.IsProcessRunning("POWERPNT"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Powerpointprocess))
                 {
                     Utilities.ShowInfoBull(I18n._("AddinManager.msg.ClosePowerPointFirst"), true);
                     return;
@@ -565,7 +565,7 @@ namespace AddInManager
         {
             try
             {
-                if (AddInManagerUtility.IsProcessRunning("OUTLOOK"))
+                if (AddInManagerUtility.IsProcessRunning(AddInManagerUtility.Outlookprocess))
                 {
                     Utilities.ShowInfoBull(I18n._("AddinManager.msg.CloseOutlookFirst"), true);
                     return;
