@@ -137,11 +137,10 @@ namespace AddInManager
         {
             try
             {
-                var proc = Process.GetProcesses();
                 // ProcessName carries no ".exe", so it is compared upper-cased against the
                 // constants above (e.g. "winword" becomes "WINWORD"). The caller must pass the
                 // name already upper-cased, or nothing ever matches.
-                List<Process> plist = proc.Where(productProc => productProc.ProcessName.ToUpper() == process).ToList();
+                List<Process> plist = Process.GetProcesses().Where(productProc => productProc.ProcessName.ToUpper() == process).ToList();
 
                 if (plist.Count > 0)
                     return true;
@@ -175,10 +174,9 @@ namespace AddInManager
                 process.Start();
                 // Blocks the calling thread, including the UI thread, until the installer exits.
                 process.WaitForExit();
-                var returnCode = process.ExitCode;
                 // Only exit code 0 counts as success; any other code, or an exception, returns
                 // false.
-                if (returnCode == 0)
+                if (process.ExitCode == 0)
                 {
                     return true;
                 }
@@ -216,8 +214,7 @@ namespace AddInManager
                     {
                         // An entry with a matching name but no UninstallString throws here, and
                         // the whole search returns "" rather than trying later entries.
-                        string returnstring = RegKeyhkcu.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + app[i]).GetValue("UninstallString").ToString();
-                        return returnstring;
+                        return RegKeyhkcu.OpenSubKey(@"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\" + app[i]).GetValue("UninstallString").ToString();
                     }
                 }
             }

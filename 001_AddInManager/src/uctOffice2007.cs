@@ -248,16 +248,13 @@ namespace AddInManager
                                           AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for Word\Create" + @"\SOFTWARE\Microsoft\Office\Word\Addins\Plug-In for Word", false));
 
                     _regKeyaddinexcel2007 = (AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Office\12.0\User Settings\Plug-In for Excel\Create" + @"\SOFTWARE\Microsoft\Office\Excel\Addins\Plug-In for Excel", false) ??
-                                            AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for Excel\Create" + @"\SOFTWARE\Microsoft\Office\Excel\Addins\Plug-In for Excel", false) ??
-                                            null);
+                                            AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for Excel\Create" + @"\SOFTWARE\Microsoft\Office\Excel\Addins\Plug-In for Excel", false));
 
                     _regKeyaddinpowerpoint2007 = (AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Office\12.0\User Settings\Plug-In for PowerPoint\Create" + @"\SOFTWARE\Microsoft\Office\PowerPoint\Addins\Plug-In for PowerPoint", false) ??
-                                                  AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for PowerPoint\Create" + @"\SOFTWARE\Microsoft\Office\PowerPoint\Addins\Plug-In for PowerPoint", false) ??
-                                                  null);
+                                                  AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for PowerPoint\Create" + @"\SOFTWARE\Microsoft\Office\PowerPoint\Addins\Plug-In for PowerPoint", false));
 
                     _regKeyaddinoutlook2007 = (AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Wow6432Node\Microsoft\Office\12.0\User Settings\Plug-In for Outlook\Create" + @"\SOFTWARE\Microsoft\Office\Outlook\Addins\Plug-In for Outlook", false) ??
-                                               AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for Outlook\Create" + @"\SOFTWARE\Microsoft\Office\Outlook\Addins\Plug-In for Outlook", false) ??
-                                               null);
+                                               AddInManagerUtility.RegKeyhklm.OpenSubKey(@"SOFTWARE\Microsoft\Office\12.0\User Settings\Plug-In for Outlook\Create" + @"\SOFTWARE\Microsoft\Office\Outlook\Addins\Plug-In for Outlook", false));
                 }
                 else
                 {
