@@ -76,7 +76,7 @@ namespace ShortcutsDemoApp
             }
             catch
             {
-                folder = (string)null;
+                folder = null;
             }
             if (folder == null)
                 folder = Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory);
@@ -119,7 +119,7 @@ namespace ShortcutsDemoApp
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(string.Format("The shortcut \"{0}\" could not be created.\n\n{1}", (object)shortcutFile, (object)ex), "Create Shortcut", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                System.Windows.Forms.MessageBox.Show(string.Format("The shortcut \"{0}\" could not be created.\n\n{1}", shortcutFile, ex), "Create Shortcut", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
         }
 
@@ -131,41 +131,38 @@ namespace ShortcutsDemoApp
         {
             try
             {
-                string shortcut1 = new IWshRuntimeLibrary.WshShell().SpecialFolders.Item("AllUsersDesktop").ToString();
-                string path = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) + OfficeAPI.OfficeConst.ConfigShortcutPath;
-                this.DeleteShortcut(shortcut1, this.ShortcutName);
-                this.DeleteShortcut(path, this.ShortcutName);
+                string allUsersDesktop = new IWshRuntimeLibrary.WshShell().SpecialFolders.Item("AllUsersDesktop").ToString();
+                string startMenuFolder = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) + OfficeAPI.OfficeConst.ConfigShortcutPath;
+                this.DeleteShortcut(allUsersDesktop, this.ShortcutName);
+                this.DeleteShortcut(startMenuFolder, this.ShortcutName);
                 this.DeleteShortcut(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory), this.ShortcutName);
-                string str = Environment.GetFolderPath(Environment.SpecialFolder.CommonPrograms) + OfficeAPI.OfficeConst.ConfigShortcutPath;
-                this.DeleteShortcut(str, this.ShortcutName);
-                OfficeAPI.Utilities.DeleteDirectory(str);
+                string programsFolder = Environment.GetFolderPath(Environment.SpecialFolder.CommonPrograms) + OfficeAPI.OfficeConst.ConfigShortcutPath;
+                this.DeleteShortcut(programsFolder, this.ShortcutName);
+                OfficeAPI.Utilities.DeleteDirectory(programsFolder);
                 System.Threading.Thread.Sleep(2000);
                 // Number of parent folders to check. For example, a path with segments \A\B\C
                 // gives 3 - 1 = 2, so B and then A are checked.
-                int num1 = OfficeAPI.OfficeConst.ConfigShortcutPath.Split(new string[1]
-                {
-          "\\"
-                }, StringSplitOptions.RemoveEmptyEntries).Length - 1;
+                int parentLevels = OfficeAPI.OfficeConst.ConfigShortcutPath.Split(new[] { "\\" }, StringSplitOptions.RemoveEmptyEntries).Length - 1;
                 int index = 0;
-                string str1 = Directory.GetParent(str).ToString();
+                string parentFolder = Directory.GetParent(programsFolder).ToString();
                 // Climbs one level at a time and deletes a folder only if it is empty. It stops
                 // before reaching the Programs folder itself.
-                while (index < num1)
+                while (index < parentLevels)
                 {
                     // Each level waits two seconds, so with two levels the cleanup takes about six
                     // seconds in total.
                     System.Threading.Thread.Sleep(2000);
-                    if (Directory.GetFiles(str1).Length == 0 && Directory.GetDirectories(str1).Length == 0)
+                    if (Directory.GetFiles(parentFolder).Length == 0 && Directory.GetDirectories(parentFolder).Length == 0)
                     {
-                        OfficeAPI.Utilities.DeleteDirectory(str1);
+                        OfficeAPI.Utilities.DeleteDirectory(parentFolder);
                     }
-                    str1 = Directory.GetParent(str1).ToString();
+                    parentFolder = Directory.GetParent(parentFolder).ToString();
                     ++index;
                 }
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(string.Format("Some shortcuts could not be deleted.\n\n{0}", (object)ex.Message), "Delete Shortcut", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                System.Windows.Forms.MessageBox.Show(string.Format("Some shortcuts could not be deleted.\n\n{0}", ex.Message), "Delete Shortcut", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
         }
 
@@ -184,7 +181,7 @@ namespace ShortcutsDemoApp
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(string.Format("The shortcut \"{0}\" could not be deleted.\n\n{1}", (object)fileName, (object)ex), "Delete Shortcut", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
+                System.Windows.Forms.MessageBox.Show(string.Format("The shortcut \"{0}\" could not be deleted.\n\n{1}", fileName, ex), "Delete Shortcut", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
             }
         }
 
