@@ -125,7 +125,6 @@ namespace PortalConfiguration
         /// </summary>
         private void cmdValider_Click(object sender, EventArgs e)
         {
-            string filepath = _configUserDirectoryName + OPISettings.get("DMSV4_SETTING_FILE");
             Boolean LoadConfiguration = true;
             
             try
@@ -204,7 +203,7 @@ namespace PortalConfiguration
             _oObpSetting = new SyviRioPortalSetting();
             // int.Parse throws if HttpDefaultPort is not numeric. That error is caught below and
             // only logged.
-            _oObpSetting.Port = int.Parse(OfficeConst.HttpDefaultPort); ;
+            _oObpSetting.Port = int.Parse(OfficeConst.HttpDefaultPort);
             SaveObpSetting();
             LoadObpSetting();
             }
@@ -559,23 +558,24 @@ namespace PortalConfiguration
             try
             {
 
-                if ((((TextBox)sender).Text.Length != 0) && (IsNumeric(((TextBox)sender).Text) == true))
+                TextBox portTextBox = (TextBox)sender;
+                if ((portTextBox.Text.Length != 0) && IsNumeric(portTextBox.Text))
                 {
-                    string s = ((TextBox)sender).Text;
-                    ((TextBox)sender).Text = Convert.ToInt32(s).ToString();
-                    s = ((TextBox)sender).Text;
-                    ((TextBox)sender).Select(s.Length, 0);
+                    string s = portTextBox.Text;
+                    portTextBox.Text = Convert.ToInt32(s).ToString();
+                    s = portTextBox.Text;
+                    portTextBox.Select(s.Length, 0);
 
                     // Keeps at most five digits, for example "123456" becomes "12345".
-                    if (((TextBox)sender).Text.Length > 5)
-                        ((TextBox)sender).Text = ((TextBox)sender).Text.Remove(5);
+                    if (portTextBox.Text.Length > 5)
+                        portTextBox.Text = portTextBox.Text.Remove(5);
 
-                    ((TextBox)sender).Select(s.Length, 0);
+                    portTextBox.Select(s.Length, 0);
                 }
                 else
                 {
-                    ((TextBox)sender).Focus();
-                    ((TextBox)sender).Select(0, ((TextBox)sender).Text.Length);
+                    portTextBox.Focus();
+                    portTextBox.Select(0, portTextBox.Text.Length);
                 }
 
             }
