@@ -70,7 +70,7 @@ namespace ExplorerAddIn
             try
             {
                 List<string> allowedExtensions = Program.GetAllowedExtensions();
-                List<FileInfo> list1 = new List<FileInfo>();
+                List<FileInfo> allowedFiles = new List<FileInfo>();
                 // Searches subfolders too, so the whole tree under the folder is collected.
                 FileInfo[] files = directoryInfo.GetFiles("*.*", SearchOption.AllDirectories);
                 // An "all" entry in the preference list turns off filtering, so every file in the
@@ -83,14 +83,13 @@ namespace ExplorerAddIn
                 {
                     foreach (FileInfo fileInfo in files)
                     {
-                        FileInfo item = fileInfo;
                         // FileInfo.Extension keeps its leading dot, so an entry matches only when
                         // written with the dot: "report.PDF" gives ".pdf", which matches ".pdf"
                         // but not "pdf". Case is ignored on both sides.
-                        if (allowedExtensions.Find(bk => bk.ToLower() == item.Extension.ToLower()) != null)
-                            list1.Add(item);
+                        if (allowedExtensions.Find(bk => bk.ToLower() == fileInfo.Extension.ToLower()) != null)
+                            allowedFiles.Add(fileInfo);
                     }
-                    fileInfoList = list1;
+                    fileInfoList = allowedFiles;
                 }
             }
             catch (Exception ex)
@@ -111,7 +110,7 @@ namespace ExplorerAddIn
                 Program.InitPreferences();
                 // The preference is a comma-separated list, trimmed and lower-cased, so " .PDF,
                 // .docx" becomes [".pdf", ".docx"].
-                foreach (string str in PreferencesManager.GetValueOfAttribute("PREF_EXTENSIONS").Split(',')) list.Add(str.Trim().ToLower());
+                foreach (string extension in PreferencesManager.GetValueOfAttribute("PREF_EXTENSIONS").Split(',')) list.Add(extension.Trim().ToLower());
                 return list;
             }
             catch (Exception ex)
