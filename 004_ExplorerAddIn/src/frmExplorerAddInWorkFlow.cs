@@ -625,13 +625,13 @@ namespace ExplorerAddIn
                 }
                 else
                 {
-                    var frmWait2 = new frmWait(OfficeAPI.SyviRioApi.ObSetting, OfficeConst.LoadAction.Folders, false, true);
-                    frmWait2.ShowDialog();
+                    var frmWaitFolders = new frmWait(OfficeAPI.SyviRioApi.ObSetting, OfficeConst.LoadAction.Folders, false, true);
+                    frmWaitFolders.ShowDialog();
                     // Without a folder load nothing is filed, but the list and controls are still
                     // refreshed below.
-                    if (frmWait2.PortalSynchro)
+                    if (frmWaitFolders.PortalSynchro)
                     {
-                        var frmPortalFolders = new frmPortalFolders(frmWait2.RootFolderWithSubfolders, files, indexes,
+                        var frmPortalFolders = new frmPortalFolders(frmWaitFolders.RootFolderWithSubfolders, files, indexes,
                             _currentWf, txtDocumentName.Text);
                         frmPortalFolders.ShowDialog();
                         _archived = frmPortalFolders.Archived;
@@ -851,16 +851,16 @@ namespace ExplorerAddIn
                 {
                     if (ckCheckAll.Checked)
                     {
-                        foreach (var item in lvwDocuments.Items)
+                        foreach (ListViewItem item in lvwDocuments.Items)
                         {
-                            ((ListViewItem)item).Checked = true;
+                            item.Checked = true;
                         }
                     }
                     else
                     {
-                        foreach (var item in lvwDocuments.Items)
+                        foreach (ListViewItem item in lvwDocuments.Items)
                         {
-                            ((ListViewItem)item).Checked = false;
+                            item.Checked = false;
                         }
                     }
                 }
@@ -994,7 +994,6 @@ namespace ExplorerAddIn
             {
                 Application.DoEvents();
                 Cursor.Current = Cursors.WaitCursor;
-                var button = (Button)sender;
                 if (File.Exists(OfficeConst.TypeDocPortalFile))
                 {
                     Utilities.DeleteFile(OfficeConst.TypeDocPortalFile);
@@ -1003,15 +1002,15 @@ namespace ExplorerAddIn
                 if (cmbWorkFlow.SelectedIndex != -1)
                 {
                     var idWorkflow = ((Workflow)cmbWorkFlow.SelectedItem).Id;
-                    var frmWait2 = new frmWait(OfficeAPI.SyviRioApi.ObSetting, OfficeConst.LoadAction.WorkFlow, true, false,
+                    var frmWaitWorkflow = new frmWait(OfficeAPI.SyviRioApi.ObSetting, OfficeConst.LoadAction.WorkFlow, true, false,
                         idWorkflow)
                     { StartPosition = FormStartPosition.CenterParent };
-                    frmWait2.ShowDialog();
-                    if (frmWait2.PortalSynchro)
+                    frmWaitWorkflow.ShowDialog();
+                    if (frmWaitWorkflow.PortalSynchro)
                     {
                         // The list is rebound only if the reloaded rules differ from the bound
                         // ones.
-                        AffectDataSourceToCmbTypDocs(frmWait2.Workflows);
+                        AffectDataSourceToCmbTypDocs(frmWaitWorkflow.Workflows);
                     }
                 }
             }
