@@ -524,17 +524,17 @@ namespace OfficeAPI
         {
             // These private framework fields are looked up by name. If a field is not found,
             // SetValue throws on null, and InitConfigSettings catches and logs it.
-            FieldInfo info1 = typeof(ConfigurationManager).GetField("s_initState", BindingFlags.NonPublic | BindingFlags.Static);
-            info1.SetValue(null, 0);
+            FieldInfo initStateField = typeof(ConfigurationManager).GetField("s_initState", BindingFlags.NonPublic | BindingFlags.Static);
+            initStateField.SetValue(null, 0);
 
-            FieldInfo info2 = typeof(ConfigurationManager).GetField("s_configSystem", BindingFlags.NonPublic | BindingFlags.Static);
-            info2.SetValue(null, null);
+            FieldInfo configSystemField = typeof(ConfigurationManager).GetField("s_configSystem", BindingFlags.NonPublic | BindingFlags.Static);
+            configSystemField.SetValue(null, null);
 
             Assembly fxAssembly = typeof(ConfigurationManager).Assembly;
-            Type type3 = fxAssembly.GetTypes().Where(x => (x.FullName == "System.Configuration.ClientConfigPaths")).First();
+            Type clientConfigPathsType = fxAssembly.GetTypes().Where(x => (x.FullName == "System.Configuration.ClientConfigPaths")).First();
 
-            FieldInfo info3 = type3.GetField("s_current", BindingFlags.NonPublic | BindingFlags.Static);
-            info3.SetValue(null, null); //  this is the key to the bunch, without this line, the app settings will NOT be re-read.
+            FieldInfo currentPathsField = clientConfigPathsType.GetField("s_current", BindingFlags.NonPublic | BindingFlags.Static);
+            currentPathsField.SetValue(null, null); //  this is the key to the bunch, without this line, the app settings will NOT be re-read.
         }
 
         public static void DrawNodesForFolder(OfficeAPI.Models.Folder f, TreeNode parentNode)
@@ -817,15 +817,15 @@ namespace OfficeAPI
             string selectedDate = date.ToShortDateString();
             try
             {
-                System.Globalization.CultureInfo cultureInfoUs = System.Globalization.CultureInfo.GetCultureInfo("fr-FR");
-                System.Globalization.CultureInfo cultureInfocurent = System.Globalization.CultureInfo.CurrentCulture; ;
-                if (cultureInfocurent.Name != cultureInfoUs.Name)
+                System.Globalization.CultureInfo cultureInfoFr = System.Globalization.CultureInfo.GetCultureInfo("fr-FR");
+                System.Globalization.CultureInfo cultureInfocurent = System.Globalization.CultureInfo.CurrentCulture;
+                if (cultureInfocurent.Name != cultureInfoFr.Name)
                 {
-                    DateTime usDate = DateTime.Parse(selectedDate, cultureInfocurent);
+                    DateTime parsedDate = DateTime.Parse(selectedDate, cultureInfocurent);
                     // The date is re-rendered in fr-FR and cut to its first 10 characters, which
                     // is the "dd/MM/yyyy" part of "dd/MM/yyyy HH:mm:ss". When the current culture
                     // is already fr-FR, the short date string is returned as it is.
-                    return usDate.ToString(cultureInfoUs).Substring(0, 10);
+                    return parsedDate.ToString(cultureInfoFr).Substring(0, 10);
                 }
             }
             catch (Exception ex)
@@ -1120,7 +1120,7 @@ namespace OfficeAPI
                                     // The Tag holds the list id, which is also the cache file name
                                     // "{ListPortalFolder}{id}.json" read on drop-down and by
                                     // refresh.
-                                    cmbList.Tag = @index.oIndexList.ID;
+                                    cmbList.Tag = index.oIndexList.ID;
                                     cmbList.Size = new Size(widhCtrl, 21);
                                     cmbList.Location = new Point(145, i * 40);
                                     cmbList.SelectedIndexChanged += new EventHandler(cmbList_SelectedIndexChanged);
@@ -1144,7 +1144,7 @@ namespace OfficeAPI
                                         // on the same row.
                                         btnRefreshCmb.Location = new Point(145 + widhCtrl + 5, i * 40);
                                         btnRefreshCmb.Name = "btnRefreshCmb" + i + "_" + index.Name + "_" + index.ID;
-                                        btnRefreshCmb.Tag = @index.oIndexList.ID;
+                                        btnRefreshCmb.Tag = index.oIndexList.ID;
 
                                         btnRefreshCmb.Image = GetImage();
                                         btnRefreshCmb.FlatStyle = FlatStyle.Flat;
@@ -1200,7 +1200,7 @@ namespace OfficeAPI
                                     cmbList = new ComboBox();
                                     oldListId = index.ID;
                                     cmbList.Name = "cmbList" + i + "_" + index.Name + "_" + index.ID;
-                                    cmbList.Tag = @index.oIndexList.ID;
+                                    cmbList.Tag = index.oIndexList.ID;
                                     cmbList.Size = new Size(widhCtrl, 21);
                                     cmbList.Location = new Point(145, i * 40);
                                     cmbList.SelectedIndexChanged += new EventHandler(cmbList_SelectedIndexChanged);
@@ -1219,7 +1219,7 @@ namespace OfficeAPI
                                         btnRefreshCmb.Size = imageSize;
                                         btnRefreshCmb.Location = new Point(145 + widhCtrl + 5, i * 40);
                                         btnRefreshCmb.Name = "btnRefreshCmb" + i + "_" + index.Name + "_" + index.ID;
-                                        btnRefreshCmb.Tag = @index.oIndexList.ID;
+                                        btnRefreshCmb.Tag = index.oIndexList.ID;
 
                                         btnRefreshCmb.Image = GetImage();
                                         btnRefreshCmb.FlatStyle = FlatStyle.Flat;
@@ -1513,12 +1513,12 @@ namespace OfficeAPI
                     // the dependent sublists rather than emptying them.
                     if (cmb != null && cmb.SelectedItem == null)
                     {
-                        string idIndex, id;
+                        string idIndex;
                         // Combo names are "cmbList{i}_{index name}_{index id}" or
                         // "cmbSubList{i}_{index name}_{index id}", so part [2] is this combo's own
                         // index ID. An index name containing '_' would move the ID to a different
                         // part.
-                        idIndex = id = cmb.Name.Split('_')[2];
+                        idIndex = cmb.Name.Split('_')[2];
                         if (cmb.Name.StartsWith("cmbList"))
                         {
                             // For a top-level list, this clears every sublist whose Tag part [1],
@@ -1857,11 +1857,11 @@ namespace OfficeAPI
 
                     if (cmb != null && cmb.SelectedItem != null)
                     {
-                        IndexListItem iDomLi = ((ComboBox)sender).SelectedItem as IndexListItem;
-                        string parentCodion;
+                        IndexListItem iDomLi = cmb.SelectedItem as IndexListItem;
+                        string parentIndexId;
                         // This combo's index ID, which direct child sublists carry as Tag part
                         // [0].
-                        parentCodion = cmb.Name.Split('_')[2];
+                        parentIndexId = cmb.Name.Split('_')[2];
 
                         foreach (var ctrl in _pnlIndexes.Controls)
                         {
@@ -1870,8 +1870,8 @@ namespace OfficeAPI
                                 // This matches only the direct children of the changed combo.
                                 // Deeper levels are reached when each child's own selection
                                 // changes, or through ClearSubcontrols.
-                                if (ctrl.GetType().Equals(typeof(System.Windows.Forms.ComboBox)) && !((ComboBox)ctrl).Name.Equals(((ComboBox)sender).Name)
-                                 && (!String.IsNullOrEmpty(((ComboBox)ctrl).Tag.ToString())) && ((ComboBox)ctrl).Tag.ToString().Split('_')[0].Equals(parentCodion))
+                                if (ctrl.GetType().Equals(typeof(System.Windows.Forms.ComboBox)) && !((ComboBox)ctrl).Name.Equals(cmb.Name)
+                                 && (!String.IsNullOrEmpty(((ComboBox)ctrl).Tag.ToString())) && ((ComboBox)ctrl).Tag.ToString().Split('_')[0].Equals(parentIndexId))
                                 {
 
                                     if (SyviRioApi.ObSetting.UseDMSDataCache)
@@ -1890,7 +1890,7 @@ namespace OfficeAPI
                                         LoadDataForComboBox(iDomLi.SublistId, ctrl);
                                     }
                                     else
-                                        ClearSubcontrols(((ComboBox)sender), parentCodion);
+                                        ClearSubcontrols(cmb, parentIndexId);
                                 }
                             }
                         }
