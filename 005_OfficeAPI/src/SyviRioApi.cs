@@ -273,12 +273,7 @@ namespace OfficeAPI
 
             try
             {
-                string cDbUser = obpSettings.DbUser;
-                string cDbPwd = obpSettings.DbPwd;
-                string cDbApiKey = obpSettings.DbApiKey;
-                string cDbAdress = obpSettings.DbAdress;
-                int iDbPort = obpSettings.Port;
-                ObWsRequest obWsRequest = new ObWsRequest(cDbUser, cDbPwd, cDbApiKey, cDbAdress, iDbPort.ToString(), obpSettings.IsHttps,
+                ObWsRequest obWsRequest = new ObWsRequest(obpSettings.DbUser, obpSettings.DbPwd, obpSettings.DbApiKey, obpSettings.DbAdress, obpSettings.Port.ToString(), obpSettings.IsHttps,
                     GetProxy(obpSettings), obpSettings.TimeOutAuthentification, null, obpSettings.HttpWebRequestKeepAlive
                         , false, true
                     );
