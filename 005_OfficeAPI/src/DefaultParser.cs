@@ -75,7 +75,7 @@ namespace OfficeAPI
                             uint buffCharacterCount = 65536;
                             var buffer = new StringBuilder((int)buffCharacterCount);
 
-                            getTextRes = (IFilterReturnCodes)filter.GetText(ref buffCharacterCount, buffer);
+                            getTextRes = filter.GetText(ref buffCharacterCount, buffer);
 
                             if (buffCharacterCount > 0 && buffer.Length > 0)
                             {
