@@ -72,35 +72,35 @@ namespace OfficeManagerMigration
                     var apiKeyChanged = false;
                     var proxyPasswordChanged = false;
 
-                    var dMSPortalSettingsArray = ObjectXMLSerializer<SyviRioPortalSetting>.Load(configUserFileName);
+                    var dmsPortalSettings = ObjectXMLSerializer<SyviRioPortalSetting>.Load(configUserFileName);
 
                     // A value counts as plain text when decrypting it gives an empty result; a
                     // value that already decrypts is left as it is, so running this again does not
                     // encrypt twice.
-                    if (!string.IsNullOrEmpty(dMSPortalSettingsArray.DbPwd)
-                        && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dMSPortalSettingsArray.DbPwd)))
+                    if (!string.IsNullOrEmpty(dmsPortalSettings.DbPwd)
+                        && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dmsPortalSettings.DbPwd)))
                     {
                         dbPasswordChanged = true;
-                        dMSPortalSettingsArray.DbPwd = EncryptionDecryption.EncryptString(dMSPortalSettingsArray.DbPwd);
+                        dmsPortalSettings.DbPwd = EncryptionDecryption.EncryptString(dmsPortalSettings.DbPwd);
                     }
 
-                    if (!string.IsNullOrEmpty(dMSPortalSettingsArray.DbApiKey)
-                        && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dMSPortalSettingsArray.DbApiKey)))
+                    if (!string.IsNullOrEmpty(dmsPortalSettings.DbApiKey)
+                        && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dmsPortalSettings.DbApiKey)))
                     {
                         apiKeyChanged = true;
-                        dMSPortalSettingsArray.DbApiKey = EncryptionDecryption.EncryptString(dMSPortalSettingsArray.DbApiKey);
+                        dmsPortalSettings.DbApiKey = EncryptionDecryption.EncryptString(dmsPortalSettings.DbApiKey);
                     }
 
-                    if (!string.IsNullOrEmpty(dMSPortalSettingsArray.ProxyPassword) && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dMSPortalSettingsArray.ProxyPassword)))
+                    if (!string.IsNullOrEmpty(dmsPortalSettings.ProxyPassword) && string.IsNullOrEmpty(EncryptionDecryption.DecryptString(dmsPortalSettings.ProxyPassword)))
                     {
                         proxyPasswordChanged = true;
-                        dMSPortalSettingsArray.ProxyPassword = EncryptionDecryption.EncryptString(dMSPortalSettingsArray.ProxyPassword);
+                        dmsPortalSettings.ProxyPassword = EncryptionDecryption.EncryptString(dmsPortalSettings.ProxyPassword);
                     }
 
                     // The file is written back only when the database password, API key or proxy
                     // password was encrypted here.
                     if (dbPasswordChanged || apiKeyChanged || proxyPasswordChanged)
-                        ObjectXMLSerializer<SyviRioPortalSetting>.Save(dMSPortalSettingsArray, configUserFileName);
+                        ObjectXMLSerializer<SyviRioPortalSetting>.Save(dmsPortalSettings, configUserFileName);
                 }
             }
             catch (Exception e)
