@@ -158,7 +158,7 @@ namespace OfficeManagerMigration
         /// </summary>
         private static string GetOldConfigurationPath()
         {
-            var appPath = @"\Microsoft Office\OfficeManager\Configuration";
+            var appPath = oldApplicationPath + ConfigurationFolder;
             try
             {
 
