@@ -177,8 +177,8 @@ namespace OutlookAddIn2010
                 if (SyviRioApi.ObSetting.UseDMSDataCache)
                 {
                     btnRefreshTypeDoc.Visible = true;
-                    btnRefreshTypeDoc.Image = (Image)OfficeAPI.Fonts.FontManagerExtensions.AsImage(
-                                        new OfficeAPI.Fonts.FontManager.Properties((OfficeAPI.Fonts.FontIcon)58887)
+                    btnRefreshTypeDoc.Image = OfficeAPI.Fonts.FontManagerExtensions.AsImage(
+                                        new OfficeAPI.Fonts.FontManager.Properties(OfficeAPI.Fonts.FontIcon.Sync)
                                         {
                                             BackColor = OfficeConst.PrincipalColor,
                                             ForeColor = Color.FromName(OfficeConst.ForeColor),
@@ -637,8 +637,8 @@ namespace OutlookAddIn2010
         {
             try
             {
-                Workflows _workflows = LoadWorkflows();
-                AffectDataSourceToCmbTypDocs(_workflows);
+                Workflows workflows = LoadWorkflows();
+                AffectDataSourceToCmbTypDocs(workflows);
             }
             catch (Exception ex)
             {
@@ -1251,7 +1251,6 @@ namespace OutlookAddIn2010
             {
                 Application.DoEvents();
                 Cursor.Current = Cursors.WaitCursor;
-                var button = ((Button)sender);
                 // The cached data is cleared first. With no rule selected, only this deletion
                 // happens and the combo keeps its current list.
                 Utilities.DeleteDirectory(OfficeConst.FilingCategoriesPortalFolder);
@@ -1285,8 +1284,8 @@ namespace OutlookAddIn2010
 
         private void btnRefreshTypeDoc_MouseHover(object sender, EventArgs e)
         {
-            btnRefreshTypeDoc.Image = (Image)FontManagerExtensions.AsImage(
-                                  new FontManager.Properties((FontIcon)58887)
+            btnRefreshTypeDoc.Image = FontManagerExtensions.AsImage(
+                                  new FontManager.Properties(FontIcon.Sync)
                                   {
                                       BackColor = OfficeConst.PrincipalColor.ChangeColorBrightness(-0.4f),
                                       ForeColor = Color.FromName(OfficeConst.ForeColor),
@@ -1296,8 +1295,8 @@ namespace OutlookAddIn2010
 
         private void btnRefreshTypeDoc_MouseLeave(object sender, EventArgs e)
         {
-            btnRefreshTypeDoc.Image = (Image)FontManagerExtensions.AsImage(
-                                  new FontManager.Properties((FontIcon)58887)
+            btnRefreshTypeDoc.Image = FontManagerExtensions.AsImage(
+                                  new FontManager.Properties(FontIcon.Sync)
                                   {
                                       BackColor = OfficeConst.PrincipalColor,
                                       ForeColor = Color.FromName(OfficeConst.ForeColor),
@@ -1307,8 +1306,8 @@ namespace OutlookAddIn2010
 
         private void btnRefreshTypeDoc_MouseDown(object sender, MouseEventArgs e)
         {
-            btnRefreshTypeDoc.Image = (Image)FontManagerExtensions.AsImage(
-                                  new FontManager.Properties((FontIcon)58887)
+            btnRefreshTypeDoc.Image = FontManagerExtensions.AsImage(
+                                  new FontManager.Properties(FontIcon.Sync)
                                   {
                                       BackColor = OfficeConst.PrincipalColor.ChangeColorBrightness(-0.4f),
                                       ForeColor = Color.FromName(OfficeConst.ForeColor),
