@@ -467,17 +467,17 @@ namespace OutlookAddIn2010
                     if(fromRibbon)
                         _mySyviRioDmsFolder = MyMasterFolder.Folders.Add(_dmsRootFolder, missing) as Folder;
                     SyviRioDMSFolderItemManager.AddItem(1, _mySyviRioDmsFolder, _mySyviRioDmsFolder.FullFolderPath);
-                    frmWait _formWait = new frmWait(ObpSettings, OfficeConst.LoadAction.DmsLoad, true, false, null, null);
-                    _formWait.ShowDialog();
+                    frmWait formWait = new frmWait(ObpSettings, OfficeConst.LoadAction.DmsLoad, true, false, null, null);
+                    formWait.ShowDialog();
 				
-					if (_isTvBusy == false && _formWait.PortalSynchro)
+					if (_isTvBusy == false && formWait.PortalSynchro)
 					{
 						_isTvBusy = true;
 
                         OutlookAddIn2010.ThisAddIn.RefreshNodeCaller refreshCaller = new OutlookAddIn2010.ThisAddIn.RefreshNodeCaller(SynchronizeFolderWithSyviRioPortal);
 
                         LogFileManager.Info("Begin Invoke SynchronizeFolderWithSyviRioPortal " , this.GetType(), null);
-                        refreshCaller.BeginInvoke("1:RootFolder", _mySyviRioDmsFolder,_formWait.RootFolderWithSubfolders, null, null);
+                        refreshCaller.BeginInvoke("1:RootFolder", _mySyviRioDmsFolder,formWait.RootFolderWithSubfolders, null, null);
 					}
 
 				}
@@ -499,16 +499,16 @@ namespace OutlookAddIn2010
             try
             {
                 LogFileManager.Info("FoldersToDelete count: " + FoldersToDelete.Count, this.GetType(), null);
-                foreach (Folder folder1 in FoldersToDelete)
+                foreach (Folder folderToDelete in FoldersToDelete)
                 {
-                    DeleteOutlookFolder(folder1);
+                    DeleteOutlookFolder(folderToDelete);
                 }
                 LogFileManager.Info("_myDeletedItemsFolder.Folders count: " + _myDeletedItemsFolder.Folders.Count, this.GetType(), null);
-                foreach (Folder folder2 in _myDeletedItemsFolder.Folders.Cast<Folder>().ToList())
+                foreach (Folder deletedFolder in _myDeletedItemsFolder.Folders.Cast<Folder>().ToList())
                 {
-                    if (folder2.Name.ToLower().Contains(_dmsRootFolder.ToLower()) || folder2.Name.ToLower().Contains(oldDmsFolder.ToLower()))
+                    if (deletedFolder.Name.ToLower().Contains(_dmsRootFolder.ToLower()) || deletedFolder.Name.ToLower().Contains(oldDmsFolder.ToLower()))
                     {
-                        DeleteOutlookFolder(folder2);
+                        DeleteOutlookFolder(deletedFolder);
                     }
                 }
             }
